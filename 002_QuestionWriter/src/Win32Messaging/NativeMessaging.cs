@@ -1,0 +1,24 @@
+using Core;
+using ResourceStrings;
+using System;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace Win32Messaging {
+	internal class NativeMessaging {
+        /// <summary>
+        /// Registering the same name returns the same id in every process.
+        /// </summary>
+        public static readonly int RegisteredMessageId = RegisterWindowMessage(StringTable.PEAYW4UQgZ(7770));
+		/// <summary>
+		/// 0xFFFF is HWND_BROADCAST, so PostMessage to it reaches every top-level window.
+		/// </summary>
+		public const int BroadcastTarget = 65535;
+
+		[DllImport("user32", EntryPoint = "PostMessage")]
+		public static extern bool PostMessage(IntPtr p0, int p1, IntPtr p2, IntPtr p3);
+
+		[DllImport("user32", EntryPoint = "RegisterWindowMessage")]
+		public static extern int RegisterWindowMessage(string p0);
+	}
+}

@@ -1,0 +1,9 @@
+namespace TELRELOR
+{
+	/// <summary>
+	/// Declares no members, so instances carry no state or behaviour.
+	/// </summary>
+	public class QuizApiHost
+	{
+	}
+}

@@ -1,0 +1,149 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace QWImport
+{
+    public partial class ConnectionForm : Form
+    {
+        public ConnectionForm()
+        {
+            InitializeComponent();
+        }
+
+        private void ConnectionForm_Load(object sender, EventArgs e)
+        {
+            cboLogin.Text = @"QuoteWerks";
+            cboEnvironment.SelectedIndex = 0;
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            PopulateOptOrder();
+        }
+
+        private void cboLogin_TextChanged(object sender, EventArgs e)
+        {
+            // Choosing NEW clears the text and makes the box editable; any other text locks it
+            // back to list-only.
+            switch (cboLogin.Text)
+            {
+                case "NEW":
+                    cboLogin.Text = "";
+                    cboLogin.DropDownStyle = ComboBoxStyle.DropDown;
+                    break;
+                default:
+                    cboLogin.DropDownStyle = ComboBoxStyle.DropDownList;
+                    break;
+            }
+        }
+
+        private void chkShowCreds_CheckedChanged(object sender, EventArgs e)
+        {
+            if (chkShowCreds.Checked == true)
+            {
+                txtPassword.PasswordChar = '\0';
+            }
+            else
+            {
+                txtPassword.PasswordChar = '*';
+            }
+
+
+        }
+
+        /// <summary>
+        /// The offsets keep the controls inside the form's right edge at its current width.
+        /// </summary>
+        private void DoResize()
+        {
+            lblFilePath.Width = this.Width - 27;
+            lblFilterList.Width = this.Width - 27;
+            txtPassword.Width = this.Width - 109;
+            groupBox1.Width = this.Width - 27;
+        }
+
+        private void ConnectionForm_ResizeEnd(object sender, EventArgs e)
+        {
+            DoResize();
+        }
+
+        private void grpInputControls_Enter(object sender, EventArgs e)
+        {
+            DoResize();
+        }
+
+        private void optCRNumber_Click(object sender, EventArgs e)
+        {
+            txtOrder.Enabled = false;
+
+        }
+
+        private void optOrderNumber_Click(object sender, EventArgs e)
+        {
+            txtOrder.Enabled = true;
+        }
+
+        public void PopulateOptOrder()
+        {
+
+            string txtURLS = txtActionURLs.Text;
+            while (txtURLS.Contains("\r\n\r\n"))
+            {
+                txtURLS = txtURLS.Replace("\r\n\r\n", "\r\n");
+            }
+            // Splits the raw box text, so the collapsed copy above has no effect on this result;
+            // empty lines are dropped by RemoveEmptyEntries.
+            string[] URLS = txtActionURLs.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            string optLine = String.Format("");
+
+            foreach (string s in URLS)
+            {
+                // After splitting on newlines an entry never equals a line break, so this branch
+                // is not reached.
+                if (s == "\r\n")
+                {
+                    optLine = optLine + " ~[!]|Y|Opt {r}~";
+                }
+                else
+                {
+                    // Each line becomes " ~line~ ~SQLURL~" before the suffix below is applied.
+                    optLine = optLine + String.Format(" ~{0}~", s) + String.Format(" ~SQLURL~");
+                        if (s.Contains("$ORDER_NUMBER"))
+                        {
+                            // Lines with $ORDER_NUMBER append a suffix; "Opt Today~" is inserted
+                            // only when the connection type's selected text is OLEDB.
+                            optLine = String.Format("{0}~|||||{1}||Yes~  ~[!]|Y|~{0}~", optLine, String.Format(((cboConnectType.SelectedText) == "OLEDB") ? "Opt Today~" : ""));
+                        }
+                        else
+                        {
+                            // For other lines the whole string built so far is wrapped again, so
+                            // one line "a" gives "  ~a~ ~SQLURL~~[!] ".
+                            optLine = String.Format(" {0}~[!] ", optLine);
+
+                        }
+                    
+                }
+            }
+
+            optOrders.Lines = new string[] { optLine };
+
+            // Only double quotes at either end are stripped; an empty result would be passed to
+            // SetText as is.
+            System.Windows.Forms.Clipboard.SetText(optOrders.Text.Trim(new Char [] {'"'}));
+        }
+
+        private void cboEnvironment_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void txtActionURLs_LostFocus(object sender, EventArgs e)
+        {
+        }
+
+        private void grpInputControls_Enter_1(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.IO;
+using eNO3x8E8aNA3H0BDXU;
+
+namespace QuizTextReaders
+{
+	internal class TextFileReader : TextExtractorBase
+	{
+		/// <summary>
+		/// Reads the whole file named by the argument into one string; the reader is closed only
+		/// when ReadToEnd succeeds.
+		/// </summary>
+		public override string ReadText(string text)
+		{
+			StreamReader result = File.OpenText(text);
+			string value = result.ReadToEnd();
+			result.Close();
+			return value;
+		}
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Xml;
+using eNO3x8E8aNA3H0BDXU;
+
+namespace QuizXmlLoading
+{
+	internal class XmlDocumentLoader : TextExtractorBase
+	{
+		public override string ReadText(string text)
+		{
+			System.IO.StreamReader sr = System.IO.File.OpenText(text);
+			string s = sr.ReadToEnd();
+			sr.Close();
+
+			return s;
+		}
+
+		public XmlDocument LoadXmlDocument(string FileName)
+		{
+			try
+			{
+				XmlDocument MyXmlDocument = new XmlDocument();
+				// No resolver means external DTDs and entities are not fetched while loading.
+				MyXmlDocument.XmlResolver = null;
+				MyXmlDocument.Load(FileName);
+
+				return MyXmlDocument;
+			}
+			catch (System.Exception ex)
+			{
+				TELRELOR.ExceptionLog.vHandleException(ex);
+			}
+
+			// Load failures are logged and give null, which ParseQuiz reports through its own null
+			// check.
+			return null;
+		}
+	}
+}
