@@ -16,6 +16,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class PropertiesRow : global::System.Data.DataRow {
+            internal PropertiesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int PropertyID {
                 get { return default(int); }
@@ -313,6 +315,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class NodesRow : global::System.Data.DataRow {
+            internal NodesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int NodeID {
                 get { return default(int); }
@@ -396,6 +400,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class NodeFamiliesRow : global::System.Data.DataRow {
+            internal NodeFamiliesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int ChildNodeID {
                 get { return default(int); }
@@ -460,6 +466,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class CategoriesRow : global::System.Data.DataRow {
+            internal CategoriesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int CategoryID {
                 get { return default(int); }
@@ -486,6 +494,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class NodeRelationsRow : global::System.Data.DataRow {
+            internal NodeRelationsRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int RelationID {
                 get { return default(int); }
@@ -531,6 +541,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class RelationDetailsRow : global::System.Data.DataRow {
+            internal RelationDetailsRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int RelationID {
                 get { return default(int); }
@@ -567,6 +579,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class ConditionsRow : global::System.Data.DataRow {
+            internal ConditionsRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int ConditionID {
                 get { return default(int); }
@@ -593,6 +607,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class ControlTypesRow : global::System.Data.DataRow {
+            internal ControlTypesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int ControlTypeID {
                 get { return default(int); }
@@ -619,6 +635,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class DataTypesRow : global::System.Data.DataRow {
+            internal DataTypesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int DataTypeID {
                 get { return default(int); }
@@ -645,6 +663,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class PossibleValuesRow : global::System.Data.DataRow {
+            internal PossibleValuesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int ValueID {
                 get { return default(int); }
@@ -685,6 +705,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class NodePropertiesRow : global::System.Data.DataRow {
+            internal NodePropertiesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int NodeID {
                 get { return default(int); }
@@ -721,6 +743,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class PropertyFamiliesRow : global::System.Data.DataRow {
+            internal PropertyFamiliesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int ChildPropertyID {
                 get { return default(int); }
@@ -784,6 +808,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class LanguagesRow : global::System.Data.DataRow {
+            internal LanguagesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int LanguageID {
                 get { return default(int); }
@@ -820,6 +846,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class NodeLanguagesRow : global::System.Data.DataRow {
+            internal NodeLanguagesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int NLID {
                 get { return default(int); }
@@ -875,6 +903,8 @@ namespace Shared {
         ///</summary>
         [global::System.Diagnostics.DebuggerStepThrough()]
         public class PropertyLanguagesRow : global::System.Data.DataRow {
+            internal PropertyLanguagesRow(global::System.Data.DataRowBuilder rb) : base(rb) {
+            }
 
             public int PLID {
                 get { return default(int); }

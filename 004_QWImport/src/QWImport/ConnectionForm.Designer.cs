@@ -312,6 +312,7 @@ namespace QWImport
                     "o import the assigned Order Number.");
             this.optOrderNumber.UseVisualStyleBackColor = true;
             this.optOrderNumber.CheckedChanged += new System.EventHandler(this.optOrderNumber_CheckedChanged);
+            this.optOrderNumber.Click += new System.EventHandler(this.optOrderNumber_Click);
             // 
             // txtOrder
             // 

@@ -29,7 +29,7 @@ namespace QWImport
             switch (cboLogin.Text)
             {
                 case "NEW":
-                    cboLogin.Text = "";
+                    cboLogin.SelectedIndex = -1;
                     cboLogin.DropDownStyle = ComboBoxStyle.DropDown;
                     break;
                 default:
@@ -144,6 +144,50 @@ namespace QWImport
         private void grpInputControls_Enter_1(object sender, EventArgs e)
         {
 
+        }
+
+        private void btnAbout_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(this.Text + Environment.NewLine + "Version " + Application.ProductVersion, "About");
+        }
+
+        /// <summary>
+        /// The chosen PDF opens in the system's viewer.
+        /// </summary>
+        private void btnOpenPdf_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = "PDF files (*.pdf)|*.pdf";
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    System.Diagnostics.Process.Start(dialog.FileName);
+                }
+            }
+        }
+
+        private void optCRNumber_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void optQuoteNumber_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void optOrderNumber_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void optOrders_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void groupBox1_Enter(object sender, EventArgs e)
+        {
+        }
+
+        private void chkIsMultiFile_CheckedChanged(object sender, EventArgs e)
+        {
         }
     }
 }

@@ -151,7 +151,7 @@ namespace QuizImport
                         msgText = msgText + StringLookup.KeyValidator.o97dDnWl2H(1754);
 
                         string[] strAno = al[i].ToString().Split(new char[] { '.', ')' }, 2);
-                        Dmn4Ac6LSIsx7i4irD.StringSplitter.yPRP6oDK1(strAno[0].Trim(), out _answerNumber);
+                        global::Utilities.StringHelper.TryParseInt(strAno[0].Trim(), out _answerNumber);
                         msgText = msgText + _answerNumber.ToString() + StringLookup.KeyValidator.o97dDnWl2H(1796);
                         _questionText = strAno[1].Trim();
 
@@ -266,7 +266,7 @@ namespace QuizImport
             // not reused.
             foreach (DictionaryEntry de in _matchingHash)
             {
-                if ((!Dmn4Ac6LSIsx7i4irD.StringSplitter.F7DMFE1Xc((string)de.Value)) && ((int)de.Key == _answerNumber))
+                if ((!global::Utilities.StringHelper.IsNullOrEmpty((string)de.Value)) && ((int)de.Key == _answerNumber))
                 {
                     // For choice-style types, the key value is treated as the letter of a correct
                     // option. For other types, it is added as an extra answer whose key is the
@@ -397,7 +397,7 @@ namespace QuizImport
                     strChoices = strChoices.Substring(index + StringLookup.KeyValidator.o97dDnWl2H(2254).Length, strChoices.LastIndexOf(StringLookup.KeyValidator.o97dDnWl2H(2266)) - index - StringLookup.KeyValidator.o97dDnWl2H(2254).Length);
 
                     int nofChoices;
-                    Dmn4Ac6LSIsx7i4irD.StringSplitter.yPRP6oDK1(strChoices, out nofChoices);
+                    global::Utilities.StringHelper.TryParseInt(strChoices, out nofChoices);
 
                     qpc.SetMaximumChoices(nofChoices);
                 }
@@ -418,7 +418,7 @@ namespace QuizImport
                     index = _answerHash[((char)i).ToString()].ToString().LastIndexOf('=');
                     if (index > -1)
                     {
-                        Dmn4Ac6LSIsx7i4irD.StringSplitter.kytce0jxb(_answerHash[((char)i).ToString()].ToString().Substring(index + 1).Trim(), out dd);
+                        global::Utilities.StringHelper.TryParseDouble(_answerHash[((char)i).ToString()].ToString().Substring(index + 1).Trim(), out dd);
 
                     }
                     qpc.AddAnswerChoice(_answerHash[((char)i).ToString()].ToString().Substring(0, index).Trim(), (decimal)dd);
@@ -450,7 +450,7 @@ namespace QuizImport
                 {
                     // Each option is split at commas, and the pieces are appended in option-letter
                     // order to form the sequence.
-                    string[] temp = Dmn4Ac6LSIsx7i4irD.StringSplitter.EA0FdkUln((string)_answerHash[((char)i).ToString()], sep);
+                    string[] temp = global::Utilities.StringHelper.SplitNonEmpty((string)_answerHash[((char)i).ToString()], sep);
 
                     foreach (string s in temp)
                     {
@@ -611,12 +611,12 @@ namespace QuizImport
             // LF-only input.
             char[] charSep = new char[] { '\n', '\r' };
 
-            string[] tempData = Dmn4Ac6LSIsx7i4irD.StringSplitter.EA0FdkUln(data, charSep);
+            string[] tempData = global::Utilities.StringHelper.SplitNonEmpty(data, charSep);
 
             //..Separates out the question strings from the file..
             for (int i = 0; i < tempData.Length; i++)
             {
-                if (!Dmn4Ac6LSIsx7i4irD.StringSplitter.F7DMFE1Xc(tempData[i]) && Regex.IsMatch(tempData[i], StringLookup.KeyValidator.o97dDnWl2H(1722)))
+                if (!global::Utilities.StringHelper.IsNullOrEmpty(tempData[i]) && Regex.IsMatch(tempData[i], StringLookup.KeyValidator.o97dDnWl2H(1722)))
                 {
                     ArrayList temp = new ArrayList();
 
@@ -624,11 +624,11 @@ namespace QuizImport
                     // Up to two lines directly before the number line are taken into the block
                     // when they match the header pattern. The one two lines back is added first,
                     // so the original line order is kept.
-                    if (i - 2 > -1 && (!Dmn4Ac6LSIsx7i4irD.StringSplitter.F7DMFE1Xc(tempData[i - 2]) && Regex.IsMatch(tempData[i - 2], StringLookup.KeyValidator.o97dDnWl2H(2278))))
+                    if (i - 2 > -1 && (!global::Utilities.StringHelper.IsNullOrEmpty(tempData[i - 2]) && Regex.IsMatch(tempData[i - 2], StringLookup.KeyValidator.o97dDnWl2H(2278))))
                     {
                         temp.Add(tempData[i - 2]);
                     }
-                    if (i - 1 > -1 && (!Dmn4Ac6LSIsx7i4irD.StringSplitter.F7DMFE1Xc(tempData[i - 1]) && Regex.IsMatch(tempData[i - 1], StringLookup.KeyValidator.o97dDnWl2H(2278))))
+                    if (i - 1 > -1 && (!global::Utilities.StringHelper.IsNullOrEmpty(tempData[i - 1]) && Regex.IsMatch(tempData[i - 1], StringLookup.KeyValidator.o97dDnWl2H(2278))))
                     {
                         temp.Add(tempData[i - 1]);
                     }
@@ -641,7 +641,7 @@ namespace QuizImport
                     // or that matches the header, number or answer-key patterns. A header line
                     // therefore ends the previous question and is picked up again by the next one
                     // through the look-back above.
-                    for (j = i + 1; j < tempData.Length && (!Dmn4Ac6LSIsx7i4irD.StringSplitter.F7DMFE1Xc(tempData[j]) && (!Regex.IsMatch(tempData[j], StringLookup.KeyValidator.o97dDnWl2H(2278))) && (!Regex.IsMatch(tempData[j], StringLookup.KeyValidator.o97dDnWl2H(1722))) && (!Regex.IsMatch(tempData[j], StringLookup.KeyValidator.o97dDnWl2H(2314)))); j++)
+                    for (j = i + 1; j < tempData.Length && (!global::Utilities.StringHelper.IsNullOrEmpty(tempData[j]) && (!Regex.IsMatch(tempData[j], StringLookup.KeyValidator.o97dDnWl2H(2278))) && (!Regex.IsMatch(tempData[j], StringLookup.KeyValidator.o97dDnWl2H(1722))) && (!Regex.IsMatch(tempData[j], StringLookup.KeyValidator.o97dDnWl2H(2314)))); j++)
                     {
                         temp.Add(tempData[j]);
                     }
@@ -653,7 +653,7 @@ namespace QuizImport
                     // question or of the answer key.
                     i = j - 1;
                 }
-                else if (!Dmn4Ac6LSIsx7i4irD.StringSplitter.F7DMFE1Xc(tempData[i]) && Regex.IsMatch(tempData[i], StringLookup.KeyValidator.o97dDnWl2H(2314)))
+                else if (!global::Utilities.StringHelper.IsNullOrEmpty(tempData[i]) && Regex.IsMatch(tempData[i], StringLookup.KeyValidator.o97dDnWl2H(2314)))
                 {
 
                     // Every line from the first answer-key match to the end of the data goes to
@@ -679,7 +679,7 @@ namespace QuizImport
                 {
                     string[] tempStr = s.Split(sep, 2);
                     int val;
-                    if (tempStr.Length == 2 && Dmn4Ac6LSIsx7i4irD.StringSplitter.yPRP6oDK1(tempStr[0], out val))
+                    if (tempStr.Length == 2 && global::Utilities.StringHelper.TryParseInt(tempStr[0], out val))
                     {
                         _matchingHash.Add(new DictionaryEntry(val, tempStr[1].Trim()));
                     }

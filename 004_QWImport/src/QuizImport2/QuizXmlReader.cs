@@ -55,14 +55,13 @@ namespace QuizImport2
 			{
 				try
 				{
-					// The "//" path searches the whole document, not just this item, so
-					// questionNode is the first qmd_itemtype anywhere in the file.
-					XmlNode questionNode = importedQuestion.SelectSingleNode("//qmd_itemtype");
+					// The ".//" paths stay inside this item.
+					XmlNode questionNode = importedQuestion.SelectSingleNode(".//qmd_itemtype");
 
 					// Text from the item's own mattext comes first. Text under questionNode is
 					// appended after a "<br><br>" only when the first part is not empty.
 					string questionText = "";
-					string questionType = XMLTools.sGetNodeAttributeValue(questionNode, "Label");
+					string questionType = App.Configuration.XmlAttributeReader.ReadStringAttribute(questionNode, "Label");
 					XmlNode questionTextNode = importedQuestion.SelectSingleNode("mattext");
 
 					if (questionTextNode != null)
@@ -89,10 +88,10 @@ namespace QuizImport2
 					XmlNodeList questionSections = null;
 
 					if (questionNode != null)
-						answerNodes = questionNode.SelectNodes("//section");
+						answerNodes = questionNode.SelectNodes(".//section");
 
 					if (importedQuestion != null)
-						questionSections = importedQuestion.SelectNodes("//flow/response_label");
+						questionSections = importedQuestion.SelectNodes(".//flow/response_label");
 
 					// Must run before the switch, because every builder reads the static tables
 					// this call refills.
@@ -556,7 +555,7 @@ namespace QuizImport2
 				foreach (XmlNode questionAnswer in questionAnswers)
 				{
 					// A choice without mattext throws here.
-					questionChoice.Add(XMLTools.sGetNodeAttributeValue(questionAnswer, "ident"), questionAnswer.SelectSingleNode("mattext").InnerText.Trim(m_TrimChars));
+					questionChoice.Add(App.Configuration.XmlAttributeReader.ReadStringAttribute(questionAnswer, "ident"), questionAnswer.SelectSingleNode("mattext").InnerText.Trim(m_TrimChars));
 
 					XmlNodeList possibleAnswers = questionAnswer.SelectNodes("match_text");
     
@@ -571,13 +570,13 @@ namespace QuizImport2
                             anArrayList.Add(node.InnerText);
 						}
 
-						questionDetailsTable.Add(XMLTools.sGetNodeAttributeValue(questionAnswer, "ident"), anArrayList);
+						questionDetailsTable.Add(App.Configuration.XmlAttributeReader.ReadStringAttribute(questionAnswer, "ident"), anArrayList);
 
 						XmlNode correctAnswerNode = questionAnswer.SelectSingleNode("mattext");
 
 						if (correctAnswerNode != null)
 						{
-							questionCorrectAnswersForMR.Add(XMLTools.sGetNodeAttributeValue(questionAnswer, "ident"), correctAnswerNode.InnerText.Trim(m_TrimChars));
+							questionCorrectAnswersForMR.Add(App.Configuration.XmlAttributeReader.ReadStringAttribute(questionAnswer, "ident"), correctAnswerNode.InnerText.Trim(m_TrimChars));
 						}
 					}
 				}
@@ -593,15 +592,15 @@ namespace QuizImport2
                 {
 					// An ident of "a b" is stored as "a", so that response matches the choice
 					// whose ident is "a".
-					questionsAnswerCheck.Add(XMLTools.sGetNodeAttributeValue(questionResponseTag, "ident").Split(splitChars)[0], XMLTools.sGetNodeAttributeValue(questionResponseTag, "percent_credit"));
+					questionsAnswerCheck.Add(App.Configuration.XmlAttributeReader.ReadStringAttribute(questionResponseTag, "ident").Split(splitChars)[0], App.Configuration.XmlAttributeReader.ReadStringAttribute(questionResponseTag, "percent_credit"));
 
-					questionFeedback.Add(XMLTools.sGetNodeAttributeValue(questionResponseTag, "ident").Split(splitChars)[0], questionResponseTag.SelectSingleNode("mattext").InnerText.Trim(m_TrimChars));
+					questionFeedback.Add(App.Configuration.XmlAttributeReader.ReadStringAttribute(questionResponseTag, "ident").Split(splitChars)[0], questionResponseTag.SelectSingleNode("mattext").InnerText.Trim(m_TrimChars));
 
 					// The ".//" path stays inside this response element.
 					XmlNode correctResponseNode = questionResponseTag.SelectSingleNode(".//userresponse");
 
 					if (correctResponseNode != null)
-                        questionCorrectResponseNoSplit.Add(XMLTools.sGetNodeAttributeValue(questionResponseTag, "ident").Split(splitChars)[0], correctResponseNode.InnerText);
+                        questionCorrectResponseNoSplit.Add(App.Configuration.XmlAttributeReader.ReadStringAttribute(questionResponseTag, "ident").Split(splitChars)[0], correctResponseNode.InnerText);
                 }
 			}
 			catch (Exception e)

@@ -2,7 +2,7 @@ using System;
 using System.Xml;
 using TELRELOR;
 using System.Collections;
-using rPq34IZJpTWnYa2j99;
+using App.Configuration;
 
 namespace QuizParsing
 {
@@ -66,7 +66,7 @@ namespace QuizParsing
 
 				foreach (XmlNode QuestionXML in QuestionsXML)
 				{
-					string qType = XmlAttributeReader.piZd14s3s(QuestionXML, "@type");
+					string qType = XmlAttributeReader.ReadStringAttribute(QuestionXML, "type");
 
 					// use Fill-in-the-Blank datatype for converting all but matching questions/answers
 					if (qType != "matching" && qType != "drag-and-drop")
@@ -307,7 +307,7 @@ namespace QuizParsing
 				{
 					// The "html" or "both" branch and the other branch do the same lookup; either
 					// way only the html child's text is returned.
-					if ((XmlAttributeReader.piZd14s3s(QuestionXml.SelectSingleNode(NodeName), "@type") == "html") || (XmlAttributeReader.piZd14s3s(QuestionXml.SelectSingleNode(NodeName), "@type") == "both"))
+					if ((XmlAttributeReader.ReadStringAttribute(QuestionXml.SelectSingleNode(NodeName), "type") == "html") || (XmlAttributeReader.ReadStringAttribute(QuestionXml.SelectSingleNode(NodeName), "type") == "both"))
 					{
 						XmlNode HtmlNode = QuestionXml.SelectSingleNode(NodeName + "/html");
 
@@ -400,7 +400,7 @@ namespace QuizParsing
 
 					// A score attribute defaulting to 0 counts as not correct; only positive
 					// scores set the flag.
-					if (XmlAttributeReader.R9XyqUXFg(myres, "@score", 0) > 0)
+					if (XmlAttributeReader.ReadDecimalAttribute(myres, "score", 0) > 0)
 					{
 						incorret.Add(true);
 					}
@@ -440,7 +440,7 @@ namespace QuizParsing
 				// otherwise a negative string becomes "0".
 				foreach (XmlNode node in mynodelist)
 				{
-					Tmp = XmlAttributeReader.R9XyqUXFg(node, "@score", 0);
+					Tmp = XmlAttributeReader.ReadDecimalAttribute(node, "score", 0);
 					if (Tmp < 0)
 					{
 						PosNumCheck = false;
@@ -452,7 +452,7 @@ namespace QuizParsing
 					// A response missing text or stats throws and stops the loop, leaving a
 					// shorter list than the response count.
 					String Number = node.SelectSingleNode("text").InnerText.Trim(cURLQueryStringSeparator);
-					String value = XmlAttributeReader.R9XyqUXFg(node, "@score", 0).ToString();
+					String value = XmlAttributeReader.ReadDecimalAttribute(node, "score", 0).ToString();
 					//In this conversion when assigning correct and incorrect grades.  Any 0 are considered "wrong".  
 
 					if (value.StartsWith("-"))

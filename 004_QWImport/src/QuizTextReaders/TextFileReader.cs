@@ -1,5 +1,5 @@
 using System.IO;
-using eNO3x8E8aNA3H0BDXU;
+using App.Resolving;
 
 namespace QuizTextReaders
 {
@@ -9,7 +9,7 @@ namespace QuizTextReaders
 		/// Reads the whole file named by the argument into one string; the reader is closed only
 		/// when ReadToEnd succeeds.
 		/// </summary>
-		public override string ReadText(string text)
+		public override string Resolve(string text)
 		{
 			StreamReader result = File.OpenText(text);
 			string value = result.ReadToEnd();

@@ -1,12 +1,12 @@
 using System;
 using System.Xml;
-using eNO3x8E8aNA3H0BDXU;
+using App.Resolving;
 
 namespace QuizXmlLoading
 {
 	internal class XmlDocumentLoader : TextExtractorBase
 	{
-		public override string ReadText(string text)
+		public override string Resolve(string text)
 		{
 			System.IO.StreamReader sr = System.IO.File.OpenText(text);
 			string s = sr.ReadToEnd();

@@ -8,9 +8,9 @@ using Extraction.RichText;
 
 #endregion
 namespace Extraction.Office {
-    internal class OfficeDocumentExtractor : global::eNO3x8E8aNA3H0BDXU.TextExtractorBase
+    internal class OfficeDocumentExtractor : global::App.Resolving.TextExtractorBase
         {
-            public override string ExtractText(string e)
+            public override string Resolve(string e)
             {
                 // The reader fills the text through a ref argument, so the empty start value is
                 // returned if it supplies nothing.

@@ -8,9 +8,9 @@ using Extraction.Office;
 
 #endregion
 namespace Extraction.PlainText {
-    internal class PlainTextExtractor : global::eNO3x8E8aNA3H0BDXU.TextExtractorBase
+    internal class PlainTextExtractor : global::App.Resolving.TextExtractorBase
         {
-            public override string ExtractText(string e)
+            public override string Resolve(string e)
             {
                 // OpenText reads as UTF-8, detecting a byte order mark; Close is skipped if
                 // ReadToEnd throws.

@@ -12,9 +12,9 @@ namespace Extraction.RichText {
     /// LoadFile expects rich-text format by default and throws on other content; the control's Text
     /// holds the content with formatting removed.
     /// </summary>
-    internal class RichTextExtractor : global::eNO3x8E8aNA3H0BDXU.TextExtractorBase
+    internal class RichTextExtractor : global::App.Resolving.TextExtractorBase
         {
-            public override string ExtractText(string e)
+            public override string Resolve(string e)
             {
                 global::System.Windows.Forms.RichTextBox u = new global::System.Windows.Forms.RichTextBox();
                 u.LoadFile(e);

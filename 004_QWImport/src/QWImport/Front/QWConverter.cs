@@ -138,7 +138,7 @@ namespace QWImport.Front
                 XmlDocument oXMLDoc = converter_XML.LoadXmlDocument(loadFileName);
                 
                 QuizImport2.QuizXmlReader conv_QML = new QuizImport2.QuizXmlReader(); 
-                Quiz quizObj = conv_QML.xeqItWM83(oXMLDoc);
+                Quiz quizObj = conv_QML.Import_QTI_Package(oXMLDoc);
                 quizObj.SetProperties(properties);
 
                 if (quizObj.Save(saveFileName) == true)

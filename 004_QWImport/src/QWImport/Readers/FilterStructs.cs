@@ -44,4 +44,21 @@ namespace QWImport.Readers
 		public uint cwcStart;
 		public uint cwcExtent;
 	}
+
+	public enum CHUNK_BREAKTYPE
+	{
+		CHUNK_NO_BREAK = 0,
+		CHUNK_EOW = 1,
+		CHUNK_EOS = 2,
+		CHUNK_EOP = 3,
+		CHUNK_EOC = 4
+	}
+
+	[Flags]
+	public enum CHUNKSTATE
+	{
+		CHUNK_TEXT = 0x1,
+		CHUNK_VALUE = 0x2,
+		CHUNK_FILTER_OWNED_VALUE = 0x4
+	}
 }
