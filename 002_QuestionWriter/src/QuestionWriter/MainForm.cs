@@ -19,7 +19,10 @@ using Shared.Miscellenous;
 
 namespace QuestionWriter
 {
-    [LicenseProvider(typeof(Licensing))]
+    // 004's namespace Utilities would hide the shared one.
+    using Utilities = Shared.Miscellenous.Utilities;
+
+    [LicenseProvider(typeof(Licensing.LicenseKeyProvider))]
 	public class MainForm : BaseForm
 	{
         /// <summary>

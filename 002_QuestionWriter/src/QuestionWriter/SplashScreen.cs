@@ -10,6 +10,9 @@ using Shared.Miscellenous;
 
 namespace QuestionWriter
 {
+    // 004's namespace Utilities would hide the shared one.
+    using Utilities = Shared.Miscellenous.Utilities;
+
     /// <summary>
     ///     This is the splash screen that is displayed on startup.
     /// </summary>
