@@ -36,7 +36,15 @@ namespace Tests
             Constants.loadingComplete = true;
             Main = new MainForm();
             typeof(MainForm).GetField("args", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Main, args);
-            Answering(() => Main.Show());
+            try
+            {
+                Answering(() => Main.Show());
+            }
+            catch (ObjectDisposedException)
+            {
+                // A batch run (/publishhtml, /autoactivate) exits while the window loads.
+                Assert.True(Main.IsDisposed);
+            }
             return Main;
         }
 
@@ -55,11 +63,12 @@ namespace Tests
         {
             Timer timer = new Timer();
             timer.Interval = 50;
+            HashSet<Form> activated = new HashSet<Form>();
             timer.Tick += delegate
             {
                 foreach (Form form in new List<Form>(ToForms(Application.OpenForms)))
                 {
-                    if (form.Modal && form.Visible)
+                    if (form.Modal && form.Visible && !activated.Add(form))
                     {
                         FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         Dialogs.Add(message != null ? (string)message.GetValue(form) : form.GetType().Name);
@@ -71,6 +80,15 @@ namespace Tests
                         {
                             form.DialogResult = DialogResult.OK;
                         }
+                    }
+                    else if (form.Modal && form.Visible)
+                    {
+                        // Xvfb has no window manager to activate a new window; do it as one would.
+                        Form window = form;
+                        window.BeginInvoke((MethodInvoker)delegate
+                        {
+                            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { EventArgs.Empty });
+                        });
                     }
                 }
             };

@@ -32,7 +32,10 @@ namespace QuestionWriter
                 {
                     line = ((XmlElement)part).GetAttribute("left") + " = " + ((XmlElement)part).GetAttribute("right");
                 }
-                text.Append(line).Append(Environment.NewLine);
+                if (line.Length > 0)
+                {
+                    text.Append(line).Append(Environment.NewLine);
+                }
             }
             Text = text.ToString();
         }
