@@ -73,7 +73,19 @@ namespace Tests
             Assert.Equal("Capitals", child.SimpleView.NodeTreeView.Nodes[0].Nodes[0].Text);
             Assert.Equal("#2a6ebb", child.SimpleView.NodeTreeView.XmlDocument.SelectSingleNode("//s:accent", child.SimpleView.NodeTreeView.StylesNamespaceManager).InnerText);
             Assert.Same(child.menuControl, main.currentMenuControl);
+            Assert.Equal(new[] { "&New quiz", "&Open quiz...", "&Save", "-", "Publish as &HTML...", "Publish as &SCORM...", "-", "E&xit" }, Texts(child.menuControl.MenuCommands[0].MenuCommands));
             Assert.Equal(Template, ProgramSettings.lastQwsPath);
+        }
+
+        [Fact]
+        public void OpenOnTheToolbarOpensTheChosenDocument()
+        {
+            MainForm main = ui.Start();
+            ProgramSettings.lastQwfLoadPath = ui.File("exam.qwz", File.ReadAllText(Template));
+            ToolBar toolBar = main.Controls.OfType<ToolBar>().Single(t => t.Visible);
+            ui.Answering(() => typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(toolBar, new object[] { new ToolBarButtonClickEventArgs(toolBar.Buttons[1]) }));
+            Assert.EndsWith("exam.qwz", main.MdiChildren.Single().Text);
+            Assert.Equal(new[] { "&1 " + ProgramSettings.lastQwfLoadPath }, RecentEntries);
         }
 
         [Fact]
