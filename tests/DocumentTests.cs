@@ -89,7 +89,7 @@ namespace Tests
             Assert.Contains("background: #111111", page);
             Assert.Contains("What is the capital of France?", page);
             Assert.Contains("<input type=\"radio\" name=\"q1\" data-credit=\"1\" data-feedback=\"Paris is the capital.\"> Paris", page);
-            Assert.Contains("data-answers=\"4\nfour\n\"", page);
+            Assert.Contains("data-answers=\"4\nfour\"", page);
             Assert.Contains("function check()", page);
         }
 

@@ -119,12 +119,12 @@ namespace Export
                     page.AppendFormat("<label><input type=\"radio\" name=\"{0}\" data-credit=\"{1}\" data-feedback=\"{2}\"> False</label><br>\n", name, value == "true" ? 0 : 1, Html(Text(question, "falseFeedback")));
                     break;
                 case "ShortAnswer":
-                    StringBuilder answers = new StringBuilder();
+                    System.Collections.Generic.List<string> answers = new System.Collections.Generic.List<string>();
                     foreach (XmlElement answer in question.SelectNodes("answer"))
                     {
-                        answers.Append(answer.InnerText.Trim().ToLower()).Append('\n');
+                        answers.Add(answer.InnerText.Trim().ToLower());
                     }
-                    page.AppendFormat("<input type=\"text\" name=\"{0}\" data-answers=\"{1}\">\n", name, Html(answers.ToString()));
+                    page.AppendFormat("<input type=\"text\" name=\"{0}\" data-answers=\"{1}\">\n", name, Html(string.Join("\n", answers)));
                     break;
                 case "Matching":
                     foreach (XmlElement pair in question.SelectNodes("pair"))
