@@ -36,6 +36,7 @@ namespace Tests
         {
             Assert.Equal("QuoteWerks Workflow Maker", form.Text);
             Assert.Equal(0, Find<ComboBox>("cboEnvironment").SelectedIndex);
+            Assert.Equal("QuoteWerks", Find<ComboBox>("cboLogin").Text);
             Assert.Equal(ComboBoxStyle.DropDownList, Find<ComboBox>("cboLogin").DropDownStyle);
         }
 

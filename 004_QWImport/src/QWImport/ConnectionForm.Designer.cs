@@ -404,8 +404,10 @@ namespace QWImport
             // 
             // cboLogin
             // 
+            this.cboLogin.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboLogin.FormattingEnabled = true;
             this.cboLogin.Items.AddRange(new object[] {
+            "QuoteWerks",
             "NEW"});
             this.cboLogin.Location = new System.Drawing.Point(4, 89);
             this.cboLogin.Name = "cboLogin";
