@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using QWImport;
 using Xunit;
@@ -82,6 +83,16 @@ namespace Tests
             Assert.False(form.txtOrder.Enabled);
             Find<RadioButton>("optOrderNumber").PerformClick();
             Assert.True(form.txtOrder.Enabled);
+        }
+
+        [Fact]
+        public void AboutShowsTheNameAndVersion()
+        {
+            using (Ui ui = new Ui())
+            {
+                ui.Answering(() => Find<Button>("btnAbout").PerformClick());
+                Assert.Equal("QuoteWerks Workflow Maker" + Environment.NewLine + "Version " + Application.ProductVersion, ui.Dialogs.Single());
+            }
         }
 
         [Fact]
