@@ -112,12 +112,10 @@ namespace QuestionWriter
     public class FileStructureUpdater
     {
         private NodeTreeView tree;
-        private StructureUpdateType type;
 
         public FileStructureUpdater(NodeTreeView tree, StructureUpdateType type)
         {
             this.tree = tree;
-            this.type = type;
         }
 
         public bool RequiresUpdate()
