@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml;
 using QuestionWriter;
 using Shared;
@@ -109,12 +111,20 @@ namespace Tests
         }
 
         [Fact]
-        public void PreviewWritesThePageIntoTheTempFolder()
+        public void ThePreviewButtonWritesThePageIntoTheTempFolderAndReportsWhatCannotOpenIt()
         {
             MainForm main = ui.Start();
             ui.Answering(() => main.mnuNew_Click(null, null));
-            ui.Answering(() => main.Preview());
+            SimpleChildForm child = (SimpleChildForm)main.ActiveMdiChild;
+            ToolBar bar = child.toolBar1;
+            Assert.Contains(bar, main.Controls.Cast<Control>());
+            MethodInfo click = typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            ui.Answering(() => click.Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) }));
             Assert.Contains("Sample quiz", File.ReadAllText(Path.Combine(Constants.tempPath, "Preview.html")));
+            // Mono here cannot hand the page to a browser: the error is reported and the program goes on.
+            Assert.Single(ui.Dialogs);
+            Assert.False(main.IsDisposed);
+            Assert.Same(child, main.MdiChildren.Single());
         }
     }
 }

@@ -69,7 +69,7 @@ namespace QuestionWriter
 
             toolBar1 = new ToolBar();
             toolBar1.Buttons.Add(Messages.GetString("Preview"));
-            toolBar1.ButtonClick += btnPreview_Click;
+            toolBar1.ButtonClick += delegate { main.Preview(); };
         }
 
         /// <summary>
