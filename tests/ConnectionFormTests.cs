@@ -49,9 +49,19 @@ namespace Tests
         }
 
         [Fact]
-        public void ExecuteAppendsTheSuffixToALineWithOrderNumber()
+        public void ExecuteAppendsTheSuffixToEachLineWithOrderNumber()
         {
             Assert.Equal(" ~x=$ORDER_NUMBER~ ~SQLURL~~|||||||Yes~  ~[!]|Y|~ ~x=$ORDER_NUMBER~ ~SQLURL~~", Execute("x=$ORDER_NUMBER", ""));
+            Find<ComboBox>("cboConnectType").SelectedItem = "OLEDB";
+            Find<ComboBox>("cboConnectType").SelectionLength = 0;
+            Assert.Equal(" ~x=$ORDER_NUMBER~ ~SQLURL~~|||||Opt Today~||Yes~  ~[!]|Y|~ ~x=$ORDER_NUMBER~ ~SQLURL~~ ~y=$ORDER_NUMBER~ ~SQLURL~~|||||Opt Today~||Yes~  ~[!]|Y|~ ~y=$ORDER_NUMBER~ ~SQLURL~~",
+                Execute("x=$ORDER_NUMBER", "y=$ORDER_NUMBER"));
+        }
+
+        [Fact]
+        public void ExecuteWithNoActionUrlsGivesNoOptions()
+        {
+            Assert.Equal("", Execute());
         }
 
         [Fact]
@@ -66,13 +76,16 @@ namespace Tests
         }
 
         [Fact]
-        public void ChoosingNewEmptiesTheLoginForTyping()
+        public void ChoosingNewEmptiesTheLoginForTypingANewOne()
         {
             ComboBox login = Find<ComboBox>("cboLogin");
             login.SelectedItem = "NEW";
             // Mono raises no TextChanged for a list selection; Windows does, so raise it as Windows would.
             typeof(ComboBox).GetMethod("OnTextChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(login, new object[] { EventArgs.Empty });
             Assert.Equal("", login.Text);
+            Assert.Equal(ComboBoxStyle.DropDown, login.DropDownStyle);
+            login.Text = "Alice";
+            Assert.Equal("Alice", login.Text);
             Assert.Equal(ComboBoxStyle.DropDown, login.DropDownStyle);
         }
 

@@ -61,14 +61,16 @@ namespace Tests
     <response score='0'><text>Lyon</text><stats>Wrong</stats></response></question>
   <question type='multiple-choice'><title>Primes</title><question><html>Pick primes</html></question>
     <response score='50'><text>2</text><stats>a</stats></response>
-    <response score='50'><text>3</text><stats>b</stats></response>
+    <response score='50'><text>1+2=3</text><stats>b</stats></response>
+    <response score='0'><stats>d</stats></response>
     <response score='-10'><text>4</text><stats>c</stats></response></question>
-  <question type='fill-in-blank'><question><html>2+2=</html></question>
+  <question type='fill-in-blank'><question type='text'>2+2=</question>
     <response score='1'><text>4</text><stats>Yes</stats></response></question>
   <question type='matching'><question><html>Match</html></question>
-    <response><text>Dog</text><ident>Bark</ident></response></question>
+    <response><text>Dog</text><ident>Bark</ident></response><response><text>x=1</text><ident>One</ident></response></question>
   <question type='true-false'><question><html>Sky is blue</html></question></question>
   <question type='multiple-essay'><question><html>Discuss</html></question></question>
+  <question type='multiple-choice'><question><html>Broken</html></question><response score='many'><text>x</text></response></question>
   <question type='info'><question><html>Read this</html></question></question>
   <question type='hotspot'><question><html>Unknown</html></question></question>
 </quiz>";
@@ -89,8 +91,10 @@ namespace Tests
             Assert.Equal("Paris", choice.SelectSingleNode("choice[@correct='true']").InnerText);
             Assert.Equal("Right", choice.SelectSingleNode("choice[@correct='true']/@feedback").Value);
             Assert.Equal("Lyon", choice.SelectSingleNode("choice[@correct='false']").InnerText);
+            Assert.Equal("2+2=", questions[2]["text"].InnerText);
             Assert.Equal("4", questions[2]["answer"].InnerText);
             Assert.Equal("Bark", questions[3].SelectSingleNode("pair[@left='Dog']/@right").Value);
+            Assert.Equal("One", questions[3].SelectSingleNode("pair[@left='x=1']/@right").Value);
         }
 
         [Fact]
@@ -99,6 +103,7 @@ namespace Tests
             XmlNode question = ParseMoodle(Moodle).SelectNodes("/quiz/section/question")[1];
             Assert.Equal("3", ((XmlElement)question).GetAttribute("maxChoices"));
             Assert.Equal("50", question.SelectSingleNode("choice[.='2']/@credit").Value);
+            Assert.Equal("50", question.SelectSingleNode("choice[.='1+2=3']/@credit").Value);
             Assert.Equal("-10", question.SelectSingleNode("choice[.='4']/@credit").Value);
         }
 
@@ -118,20 +123,28 @@ namespace Tests
     <flow><response_label ident='A' percent_credit='100'><mattext>Yes</mattext></response_label>
     <response_label ident='B' percent_credit='0'><mattext>No</mattext></response_label></flow></item>
   <item><qmd_itemtype Label='True or False'><mattext>Water is wet</mattext>
-    <section ident='T'><mattext>true</mattext></section><section ident='F'><mattext>false</mattext></section></qmd_itemtype>
+    <section ident='T'><mattext>True</mattext></section><section ident='F'><mattext>False</mattext></section></qmd_itemtype>
     <flow><response_label ident='T' percent_credit='100'><mattext>Right</mattext></response_label>
     <response_label ident='F' percent_credit='0'><mattext>Wrong</mattext></response_label></flow></item>
   <item><mattext>Name a colour</mattext><qmd_itemtype Label='Short Answer'/>
     <flow><response_label ident='R1' percent_credit='100'><mattext>Good</mattext><userresponse>red</userresponse></response_label></flow></item>
   <item><mattext>Odd one</mattext><qmd_itemtype Label='Hotspot'/></item>
+  <item><mattext>Capitals</mattext><qmd_itemtype Label='Matching'>
+    <section ident='FR'><mattext>France</mattext><match_text>Paris</match_text><match_text>Rome</match_text></section>
+    <section ident='IT'><mattext>Italy</mattext><match_text>Paris</match_text><match_text>Rome</match_text></section></qmd_itemtype>
+    <flow><response_label ident='FR' percent_credit='100'><mattext>Yes</mattext><userresponse>FR""Paris""</userresponse></response_label></flow></item>
+  <item><mattext>2+3?</mattext><qmd_itemtype Label='Calculated'>
+    <section ident='A'><mattext>5</mattext></section><section ident='B'><mattext>6</mattext></section></qmd_itemtype>
+    <flow><response_label ident='A' percent_credit='100'><mattext>Yes</mattext></response_label></flow></item>
 </questestinterop>";
 
         [Fact]
         public void QmlFileBecomesADocumentWithItsQuestions()
         {
             XmlNodeList questions = ParseQml(Qml).SelectNodes("/quiz/section/question");
-            Assert.Equal(4, questions.Count);
+            Assert.Equal(5, questions.Count);
             Assert.Equal("PartialCredit", ((XmlElement)questions[0]).GetAttribute("type"));
+            Assert.Equal(2, questions[0].SelectNodes("choice").Count);
             Assert.Equal("1", ((XmlElement)questions[0]).GetAttribute("maxChoices"));
             Assert.Equal("100", questions[0].SelectSingleNode("choice[.='Jupiter']/@credit").Value);
             Assert.Equal("0", questions[0].SelectSingleNode("choice[.='Mars']/@credit").Value);
@@ -141,6 +154,19 @@ namespace Tests
             Assert.Equal("Right", questions[1]["trueFeedback"].InnerText);
             Assert.Equal("red", questions[2]["answer"].InnerText);
             Assert.Equal("Good", questions[2].SelectSingleNode("answer/@feedback").Value);
+        }
+
+        [Fact]
+        public void QmlRowsAndChoicesWithoutAResponseAreKept()
+        {
+            XmlDocument document = ParseQml(Qml);
+            Assert.Equal(2, document.SelectNodes("/quiz/section/section/question").Count);
+            Assert.Equal("Paris", document.SelectSingleNode("//section/question[text='Capitals<br>France']/choice[@correct='true']").InnerText);
+            Assert.Equal(0, document.SelectNodes("//section/question[text='Capitals<br>Italy']/choice[@correct='true']").Count);
+            XmlNode calculated = document.SelectNodes("/quiz/section/question")[4];
+            Assert.Equal("MultipleChoice", ((XmlElement)calculated).GetAttribute("type"));
+            Assert.Equal("5", calculated.SelectSingleNode("choice[@correct='true']").InnerText);
+            Assert.Equal("6", calculated.SelectSingleNode("choice[@correct='false']").InnerText);
         }
 
         [Fact]

@@ -12,10 +12,11 @@ namespace Loaders
         public override string ReadFileText(string path)
         {
             // File.OpenText reads as UTF-8 unless a byte order mark names another encoding.
-            StreamReader reader = File.OpenText(path);
-            string text = reader.ReadToEnd();
-            reader.Close();
-            return text;
+            using (StreamReader reader = File.OpenText(path))
+            {
+                string text = reader.ReadToEnd();
+                return text;
+            }
         }
 
         /// <summary>

@@ -24,8 +24,8 @@ namespace QWImport
 
         private void cboLogin_TextChanged(object sender, EventArgs e)
         {
-            // Choosing NEW clears the text and makes the box editable; any other text locks it
-            // back to list-only.
+            // Choosing NEW clears the text and makes the box editable; choosing another item of the
+            // list locks it back to list-only, while a new name is typed.
             switch (cboLogin.Text)
             {
                 case "NEW":
@@ -33,7 +33,8 @@ namespace QWImport
                     cboLogin.DropDownStyle = ComboBoxStyle.DropDown;
                     break;
                 default:
-                    cboLogin.DropDownStyle = ComboBoxStyle.DropDownList;
+                    if (cboLogin.SelectedIndex >= 0)
+                        cboLogin.DropDownStyle = ComboBoxStyle.DropDownList;
                     break;
             }
         }
@@ -108,12 +109,13 @@ namespace QWImport
                 else
                 {
                     // Each line becomes " ~line~ ~SQLURL~" before the suffix below is applied.
-                    optLine = optLine + String.Format(" ~{0}~", s) + String.Format(" ~SQLURL~");
+                    string entry = String.Format(" ~{0}~", s) + String.Format(" ~SQLURL~");
+                    optLine = optLine + entry;
                         if (s.Contains("$ORDER_NUMBER"))
                         {
-                            // Lines with $ORDER_NUMBER append a suffix; "Opt Today~" is inserted
-                            // only when the connection type's selected text is OLEDB.
-                            optLine = String.Format("{0}~|||||{1}||Yes~  ~[!]|Y|~{0}~", optLine, String.Format(((cboConnectType.SelectedText) == "OLEDB") ? "Opt Today~" : ""));
+                            // Lines with $ORDER_NUMBER append a suffix that repeats the line;
+                            // "Opt Today~" is inserted only when the connection type is OLEDB.
+                            optLine = String.Format("{0}~|||||{1}||Yes~  ~[!]|Y|~{2}~", optLine, String.Format(((cboConnectType.Text) == "OLEDB") ? "Opt Today~" : ""), entry);
                         }
                         else
                         {
@@ -128,9 +130,10 @@ namespace QWImport
 
             optOrders.Lines = new string[] { optLine };
 
-            // Only double quotes at either end are stripped; an empty result would be passed to
-            // SetText as is.
-            System.Windows.Forms.Clipboard.SetText(optOrders.Text.Trim(new Char [] {'"'}));
+            // Only double quotes at either end are stripped; SetText refuses empty text, so an
+            // empty result is not copied.
+            if (optOrders.Text.Trim(new Char [] {'"'}).Length > 0)
+                System.Windows.Forms.Clipboard.SetText(optOrders.Text.Trim(new Char [] {'"'}));
         }
 
         private void cboEnvironment_SelectedIndexChanged(object sender, EventArgs e)

@@ -138,11 +138,11 @@ namespace QuizImport
             {
                 if (al[i].ToString().Trim().StartsWith(StringLookup.KeyValidator.o97dDnWl2H(1692)))
                 {
-                    _bigTitle = al[i].ToString().Substring(StringLookup.KeyValidator.o97dDnWl2H(1692).Length).Trim();
+                    _bigTitle = al[i].ToString().Trim().Substring(StringLookup.KeyValidator.o97dDnWl2H(1692).Length).Trim();
                 }
                 else if (al[i].ToString().Trim().StartsWith(StringLookup.KeyValidator.o97dDnWl2H(1708)))
                 {
-                    _question = al[i].ToString().Substring(StringLookup.KeyValidator.o97dDnWl2H(1708).Length).Trim();
+                    _question = al[i].ToString().Trim().Substring(StringLookup.KeyValidator.o97dDnWl2H(1708).Length).Trim();
                 }
                 else if (Regex.IsMatch(al[i].ToString(), StringLookup.KeyValidator.o97dDnWl2H(1722))) //Number delimiter
                 {
@@ -269,16 +269,15 @@ namespace QuizImport
                 if ((!global::Utilities.StringHelper.IsNullOrEmpty((string)de.Value)) && ((int)de.Key == _answerNumber))
                 {
                     // For choice-style types, the key value is treated as the letter of a correct
-                    // option. For other types, it is added as an extra answer whose key is the
-                    // current count ("0", "1", ...), so it cannot collide with the lowercase
-                    // letter keys.
-                    if ((_question == "") || (_question == StringLookup.KeyValidator.o97dDnWl2H(1082)) || (_question == StringLookup.KeyValidator.o97dDnWl2H(2158)))
+                    // option. For other types, it is added as an extra answer under the letter
+                    // that follows the options ("a" when there are none), which the builders read.
+                    if ((_question == "") || (_question == StringLookup.KeyValidator.o97dDnWl2H(1082)) || (_question == StringLookup.KeyValidator.o97dDnWl2H(2158)) || (_question == StringLookup.KeyValidator.o97dDnWl2H(1120)))
                     {
                         _feedbackNumbering.Add(de.Value.ToString().ToLower());
                     }
                     else
                     {
-                        _answerHash.Add((_answerHash.Count).ToString(), de.Value);
+                        _answerHash.Add(((char)('a' + _answerHash.Count)).ToString(), de.Value);
                     }
                 }
             }
@@ -420,6 +419,12 @@ namespace QuizImport
                     {
                         global::Utilities.StringHelper.TryParseDouble(_answerHash[((char)i).ToString()].ToString().Substring(index + 1).Trim(), out dd);
 
+                    }
+                    else
+                    {
+                        // An option without "=" is all text and carries no credit.
+                        index = _answerHash[((char)i).ToString()].ToString().Length;
+                        dd = 0.0;
                     }
                     qpc.AddAnswerChoice(_answerHash[((char)i).ToString()].ToString().Substring(0, index).Trim(), (decimal)dd);
 

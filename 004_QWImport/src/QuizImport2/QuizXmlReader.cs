@@ -237,11 +237,10 @@ namespace QuizImport2
 						newQuestion.AddQuestionText(questionText);
 					}
 					
-					// The correct answer is the last piece after splitting on double quotes,
-					// trimmed. For example, a response of x"Paris" splits into x, Paris and an
-					// empty piece, so correctAnswer ends up empty. A row with no userresponse
-					// entry gives null here, and the resulting exception drops the whole section.
-					String[] answerText = questionCorrectResponseNoSplit[tableRow.Key].ToString().Split(splitChars);
+					// The correct answer is the last non-empty piece after splitting on double
+					// quotes, trimmed. For example, a response of x"Paris" gives Paris. A row with
+					// no userresponse entry has no correct answer.
+					String[] answerText = Convert.ToString(questionCorrectResponseNoSplit[tableRow.Key]).Split(splitChars, StringSplitOptions.RemoveEmptyEntries);
 					if (answerText != null && answerText.Length > 0 && questionsAnswerCheck.ContainsKey(tableRow.Key) && questionsAnswerCheck[tableRow.Key] != null &&
 						Int32.TryParse(questionsAnswerCheck[tableRow.Key].ToString(), out perCentCredit) && perCentCredit > 0)
 					{
@@ -292,7 +291,7 @@ namespace QuizImport2
 				// only one choice text can be marked correct.
 				foreach (DictionaryEntry aChoice in questionCorrectResponseNoSplit)
 				{
-					String[] answerText = aChoice.Value.ToString().Split(splitChars);
+					String[] answerText = aChoice.Value.ToString().Split(splitChars, StringSplitOptions.RemoveEmptyEntries);
 					if (answerText != null && answerText.Length > 0 && questionsAnswerCheck.ContainsKey(aChoice.Key) && questionsAnswerCheck[aChoice.Key] != null &&
 						Int32.TryParse(questionsAnswerCheck[aChoice.Key].ToString(), out perCentCredit) && perCentCredit > 0)
 					{
@@ -341,7 +340,7 @@ namespace QuizImport2
                 {
                     // The cast throws if a value is not a string, and the catch then returns the
                     // question with only the answers added so far.
-                    String[] answerText = ((String)aChoice.Value).Split(splitChars);
+                    String[] answerText = ((String)aChoice.Value).Split(splitChars, StringSplitOptions.RemoveEmptyEntries);
                     if (answerText != null && answerText.Length > 0 && questionsAnswerCheck.ContainsKey(aChoice.Key) && 
                         Int32.TryParse(questionsAnswerCheck[aChoice.Key].ToString(), out perCentCredit) && perCentCredit > 0)
                     {
@@ -403,10 +402,10 @@ namespace QuizImport2
 
 				if (perCentCredit > 0)
 				{
-					// The test is case-sensitive, and "t" already covers "true". Any other text,
-					// such as "True", is treated as false.
-					if (questionChoice[aChoice.Key].ToString().Trim().StartsWith("true") ||
-						questionChoice[aChoice.Key].ToString().Trim().StartsWith("t"))
+					// The test ignores case, and "t" already covers "true". Any other text is
+					// treated as false.
+					if (questionChoice[aChoice.Key].ToString().Trim().ToLower().StartsWith("true") ||
+						questionChoice[aChoice.Key].ToString().Trim().ToLower().StartsWith("t"))
 					{
 						isTrue = true;
 					}
@@ -418,14 +417,14 @@ namespace QuizImport2
 			// With more than one choice per side, the last feedback enumerated wins.
 			foreach (DictionaryEntry aChoice in questionChoice)
 			{
-				if (aChoice.Value.ToString().Trim().StartsWith("true") ||
-					aChoice.Value.ToString().Trim().StartsWith("t"))
+				if (aChoice.Value.ToString().Trim().ToLower().StartsWith("true") ||
+					aChoice.Value.ToString().Trim().ToLower().StartsWith("t"))
 				{
-					feedbackWhenTrue = questionFeedback[aChoice.Key].ToString();
+					feedbackWhenTrue = Convert.ToString(questionFeedback[aChoice.Key]);
 				}
 				else
 				{
-					feedbackWhenFalse = questionFeedback[aChoice.Key].ToString();
+					feedbackWhenFalse = Convert.ToString(questionFeedback[aChoice.Key]);
 				}
 			}
 
@@ -463,9 +462,8 @@ namespace QuizImport2
 					}
 				}
 
-				// This throws when a choice has no feedback entry. Nothing is caught here, so the
-				// caller logs the error and the item is skipped.
-				returnQuestion.AddAnswerChoice(aChoice.Value.ToString(), questionFeedback[aChoice.Key].ToString(), isCorrect);
+				// A choice without a response has no feedback entry and gets empty feedback.
+				returnQuestion.AddAnswerChoice(aChoice.Value.ToString(), Convert.ToString(questionFeedback[aChoice.Key]), isCorrect);
 			}
 
 			return returnQuestion;

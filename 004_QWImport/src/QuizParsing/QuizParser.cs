@@ -66,81 +66,89 @@ namespace QuizParsing
 
 				foreach (XmlNode QuestionXML in QuestionsXML)
 				{
-					string qType = XmlAttributeReader.ReadStringAttribute(QuestionXML, "type");
-
-					// use Fill-in-the-Blank datatype for converting all but matching questions/answers
-					if (qType != "matching" && qType != "drag-and-drop")
+					// A question that fails to build is logged and left out; the others are still read.
+					try
 					{
-						// Master, Workspace2 and Workspace4 are filled in step, one entry per
-						// response, so the generators below can index them together.
-						this.Master = GetBlankResponses(QuestionXML.SelectNodes("response"), out this.Workspace2, out this.Workspace4);
+						string qType = XmlAttributeReader.ReadStringAttribute(QuestionXML, "type");
+
+						// use Fill-in-the-Blank datatype for converting all but matching questions/answers
+						if (qType != "matching" && qType != "drag-and-drop")
+						{
+							// Master, Workspace2 and Workspace4 are filled in step, one entry per
+							// response, so the generators below can index them together.
+							this.Master = GetBlankResponses(QuestionXML.SelectNodes("response"), out this.Workspace2, out this.Workspace4);
+						}
+
+						// matching type
+						else
+						{
+							// Only Master is replaced here; Workspace2 and Workspace4 keep the
+							// previous question's values, and the matching generators read Master
+							// alone.
+							this.Master = GetMatchingResponses(QuestionXML.SelectNodes("response"));
+						}
+
+						// Default when the type matches no case; such a question is built but never
+						// added to the section.
+						QuestionBase newQuestion = new Question_TrueFalse();
+
+						switch (qType)
+						{
+							case ("multiple-choice"):
+								// More than one response scoring above zero makes the question partial
+								// credit, so Master is rebuilt as "text=score" strings.
+								if (CountCorrectAnswers() > 1)
+								{
+									this.Master = GetPartialCreditResponses(QuestionXML.SelectNodes("response"), out this.Workspace2, out this.Workspace4);
+									newQuestion = QuestionGenerator_Partial(QuestionXML);
+									section.AddQuestion((Question_PartialCredit)newQuestion);
+								}
+								else
+								{
+									newQuestion = QuestionGenerator_Multiple(QuestionXML);
+									section.AddQuestion((Question_MultipleChoice)newQuestion);
+								}
+								break;
+
+							case ("true-false"):
+								newQuestion = QuestionGenerator_TrueFalse(QuestionXML);
+								section.AddQuestion((Question_TrueFalse)newQuestion);
+								break;
+
+							case ("fill-in-blank"):
+								newQuestion = QuestionGenerator_ShortAnswer(QuestionXML);
+								section.AddQuestion((Question_ShortAnswer)newQuestion);
+								break;
+
+							case ("matching"):
+								newQuestion = QuestionGenerator_Matching(QuestionXML);
+								section.AddQuestion((Question_Matching)newQuestion);
+								break;
+
+							case ("drag-and-drop"):
+								newQuestion = QuestionGenerator_Matching(QuestionXML);
+								section.AddQuestion((Question_Matching)newQuestion);
+								break;
+
+							case ("multiple-essay"):
+								newQuestion = QuestionGenerator_Paragraph(QuestionXML);
+								section.AddQuestion((Question_Paragraph)newQuestion);
+								break;
+
+							case ("fill-in-multiple-blanks"):
+								newQuestion = QuestionGenerator_ShortAnswer(QuestionXML);
+								section.AddQuestion((Question_ShortAnswer)newQuestion);
+								break;
+
+							case ("info"):
+								newQuestion = QuestionGenerator_Explanation(QuestionXML);
+								section.AddQuestion((Question_Explanation)newQuestion);
+								break;
+						}
 					}
-
-					// matching type
-					else
+					catch (System.Exception ex)
 					{
-						// Only Master is replaced here; Workspace2 and Workspace4 keep the
-						// previous question's values, and the matching generators read Master
-						// alone.
-						this.Master = GetMatchingResponses(QuestionXML.SelectNodes("response"));
-					}
-
-					// Default when the type matches no case; such a question is built but never
-					// added to the section.
-					QuestionBase newQuestion = new Question_TrueFalse();
-
-					switch (qType)
-					{
-						case ("multiple-choice"):
-							// More than one response scoring above zero makes the question partial
-							// credit, so Master is rebuilt as "text=score" strings.
-							if (CountCorrectAnswers() > 1)
-							{
-								this.Master = GetPartialCreditResponses(QuestionXML.SelectNodes("response"), out this.Workspace2, out this.Workspace4);
-								newQuestion = QuestionGenerator_Partial(QuestionXML);
-								section.AddQuestion((Question_PartialCredit)newQuestion);
-							}
-							else
-							{
-								newQuestion = QuestionGenerator_Multiple(QuestionXML);
-								section.AddQuestion((Question_MultipleChoice)newQuestion);
-							}
-							break;
-
-						case ("true-false"):
-							newQuestion = QuestionGenerator_TrueFalse(QuestionXML);
-							section.AddQuestion((Question_TrueFalse)newQuestion);
-							break;
-
-						case ("fill-in-blank"):
-							newQuestion = QuestionGenerator_ShortAnswer(QuestionXML);
-							section.AddQuestion((Question_ShortAnswer)newQuestion);
-							break;
-
-						case ("matching"):
-							newQuestion = QuestionGenerator_Matching(QuestionXML);
-							section.AddQuestion((Question_Matching)newQuestion);
-							break;
-
-						case ("drag-and-drop"):
-							newQuestion = QuestionGenerator_Matching(QuestionXML);
-							section.AddQuestion((Question_Matching)newQuestion);
-							break;
-
-						case ("multiple-essay"):
-							newQuestion = QuestionGenerator_Paragraph(QuestionXML);
-							section.AddQuestion((Question_Paragraph)newQuestion);
-							break;
-
-						case ("fill-in-multiple-blanks"):
-							newQuestion = QuestionGenerator_ShortAnswer(QuestionXML);
-							section.AddQuestion((Question_ShortAnswer)newQuestion);
-							break;
-
-						case ("info"):
-							newQuestion = QuestionGenerator_Explanation(QuestionXML);
-							section.AddQuestion((Question_Explanation)newQuestion);
-							break;
+						ExceptionLog.vHandleException(ex);
 					}
 				}
 			}
@@ -181,12 +189,11 @@ namespace QuizParsing
 
 			Char[] delimiterChars = { '=' };
 
-			// Each entry is "text=ident"; text containing '=' shifts the split so part of it lands
-			// in the pair's second half.
+			// Each entry is "text=ident", split at its last '=' so the text may contain '='.
 			foreach (string pair in Master)
 			{
-				string[] splitPair = pair.Split(delimiterChars);
-				result.AddMatchingPair(splitPair[0].Trim(), splitPair[1].Trim());
+				int splitAt = pair.LastIndexOfAny(delimiterChars);
+				result.AddMatchingPair(pair.Substring(0, splitAt).Trim(), pair.Substring(splitAt + 1).Trim());
 			}
 
 			return result;
@@ -249,13 +256,14 @@ namespace QuizParsing
 			result.SetMaximumChoices(Master.Count);
 			Char[] delimiterChars = { '=' };
 
+			// Each entry is "text=score", split at its last '=' so the text may contain '='.
 			foreach (string pair in Master)
 			{
-				string[] splitPair = pair.Split(delimiterChars);
+				int splitAt = pair.LastIndexOfAny(delimiterChars);
 				// Decimal.Parse uses the current culture, so the score string is read with the
 				// same culture that ToString wrote it in.
-				decimal splitPairValue = Decimal.Parse(splitPair[1].Trim());
-				result.AddAnswerChoice(splitPair[0].Trim(), splitPairValue);
+				decimal splitPairValue = Decimal.Parse(pair.Substring(splitAt + 1).Trim());
+				result.AddAnswerChoice(pair.Substring(0, splitAt).Trim(), splitPairValue);
 			}
 			return result;
 		}
@@ -305,8 +313,8 @@ namespace QuizParsing
 			{
 				if (QuestionXml != null)
 				{
-					// The "html" or "both" branch and the other branch do the same lookup; either
-					// way only the html child's text is returned.
+					// An "html" or "both" node gives its html child's text; any other node gives
+					// its own text.
 					if ((XmlAttributeReader.ReadStringAttribute(QuestionXml.SelectSingleNode(NodeName), "type") == "html") || (XmlAttributeReader.ReadStringAttribute(QuestionXml.SelectSingleNode(NodeName), "type") == "both"))
 					{
 						XmlNode HtmlNode = QuestionXml.SelectSingleNode(NodeName + "/html");
@@ -327,7 +335,7 @@ namespace QuizParsing
 					}
 					else
 					{
-						XmlNode HtmlNode = QuestionXml.SelectSingleNode(NodeName + "/html");
+						XmlNode HtmlNode = QuestionXml.SelectSingleNode(NodeName);
 						if (HtmlNode != null)
 						{
 							if (HtmlNode.InnerText != null)
@@ -449,22 +457,29 @@ namespace QuizParsing
 
 				foreach (XmlNode node in mynodelist)
 				{
-					// A response missing text or stats throws and stops the loop, leaving a
-					// shorter list than the response count.
-					String Number = node.SelectSingleNode("text").InnerText.Trim(cURLQueryStringSeparator);
-					String value = XmlAttributeReader.ReadDecimalAttribute(node, "score", 0).ToString();
-					//In this conversion when assigning correct and incorrect grades.  Any 0 are considered "wrong".  
-
-					if (value.StartsWith("-"))
+					// A response missing its text is logged and left out; one missing its stats
+					// keeps its answer. The other responses are still read.
+					try
 					{
-						if (PosNumCheck == true)
-						{
-							value = "0";
-						}
-					}
+						String Number = node.SelectSingleNode("text").InnerText.Trim(cURLQueryStringSeparator);
+						String value = XmlAttributeReader.ReadDecimalAttribute(node, "score", 0).ToString();
+						//In this conversion when assigning correct and incorrect grades.  Any 0 are considered "wrong".  
 
-					Responses.Add(string.Format("{0}={1}", Number, value));
-					correct.Add(node.SelectSingleNode("stats").InnerText.Trim(cURLQueryStringSeparator));
+						if (value.StartsWith("-"))
+						{
+							if (PosNumCheck == true)
+							{
+								value = "0";
+							}
+						}
+
+						Responses.Add(string.Format("{0}={1}", Number, value));
+						correct.Add(node.SelectSingleNode("stats").InnerText.Trim(cURLQueryStringSeparator));
+					}
+					catch (System.Exception ex)
+					{
+						ExceptionLog.vHandleException(ex);
+					}
 				}
 			}
 			catch (System.Exception ex)
@@ -489,12 +504,19 @@ namespace QuizParsing
 
 				foreach (XmlNode node in mynodelist)
 				{
-					// A missing text or ident node throws, which ends the loop; pairs built before
-					// it are still returned.
-					String Number = node.SelectSingleNode("text").InnerText.Trim(cURLQueryStringSeparator);
+					// A response missing its text or ident node is logged and left out; the other
+					// pairs are still read.
+					try
+					{
+						String Number = node.SelectSingleNode("text").InnerText.Trim(cURLQueryStringSeparator);
 
-					String value = node.SelectSingleNode("ident").InnerText.Trim(cURLQueryStringSeparator);
-					Responses.Add(string.Format("{0}={1}", Number, value));
+						String value = node.SelectSingleNode("ident").InnerText.Trim(cURLQueryStringSeparator);
+						Responses.Add(string.Format("{0}={1}", Number, value));
+					}
+					catch (System.Exception ex)
+					{
+						ExceptionLog.vHandleException(ex);
+					}
 
 					i++;
 				}

@@ -8,11 +8,12 @@ namespace QuizXmlLoading
 	{
 		public override string Resolve(string text)
 		{
-			System.IO.StreamReader sr = System.IO.File.OpenText(text);
-			string s = sr.ReadToEnd();
-			sr.Close();
+			using (System.IO.StreamReader sr = System.IO.File.OpenText(text))
+			{
+				string s = sr.ReadToEnd();
 
-			return s;
+				return s;
+			}
 		}
 
 		public XmlDocument LoadXmlDocument(string FileName)

@@ -58,8 +58,8 @@ namespace App.Configuration
         public static string RemoveMatches(string value)
         {
             // Because of the m flag, ^ and $ also match at line breaks, so a braced line is
-            // removed even inside longer text.
-            return Regex.Replace(value, @"(?ismx)^\{(.+)\}$", "");
+            // removed even inside longer text; without the s flag a match stays on one line.
+            return Regex.Replace(value, @"(?imx)^\{(.+)\}$", "");
         }
     }
 }

@@ -16,11 +16,12 @@ namespace Extraction.RichText {
         {
             public override string Resolve(string e)
             {
-                global::System.Windows.Forms.RichTextBox u = new global::System.Windows.Forms.RichTextBox();
-                u.LoadFile(e);
-                string v = u.Text;
-                u.Dispose();
-                return v;
+                using (global::System.Windows.Forms.RichTextBox u = new global::System.Windows.Forms.RichTextBox())
+                {
+                    u.LoadFile(e);
+                    string v = u.Text;
+                    return v;
+                }
             }
         }
 

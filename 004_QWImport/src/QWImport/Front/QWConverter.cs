@@ -62,6 +62,7 @@ namespace QWImport.Front
             global::QuizImport.QuizParser parser = new global::QuizImport.QuizParser();
             // The source file's folder is passed to the parser alongside the extracted text.
             Quiz quizObj = parser.ParseQuiz(text, feedbackForCorrectAnswer, feedbackForIncorrectAnswer, Path.GetDirectoryName(loadFileName).ToString());
+            quizObj.SetProperties(properties);
 
             // A false result from Save gives the failure message rather than an exception.
             if (quizObj.Save(saveFileName) == true)

@@ -5,12 +5,13 @@ namespace QWImport.Readers
 {
 	/// <summary>
 	/// Layout mirrors the native structure for marshalling, so field order and types must not
-	/// change.
+	/// change. In the native union propid and lpwstr share one pointer-sized slot, so propid is
+	/// read from lpwstr.
 	/// </summary>
 	public struct PROPSPEC
 	{
 		public uint ulKind;
-		public uint propid;
+		public uint propid { get { return (uint)lpwstr.ToInt64(); } }
 		public IntPtr lpwstr;
 	}
 
