@@ -20,7 +20,7 @@ namespace Shared
             foreach (var item in arr)
             {
                 sb.Append(firstSpan);
-                sb.Append(item.ToString());
+                sb.Append(item);
                 firstSpan = span;
             }
 

@@ -528,10 +528,12 @@ namespace Shared
             HttpWReq.AllowAutoRedirect = true;
             HttpWReq.UserAgent = "Mozilla/4.0   (compatible;   MSIE   6.0;   Windows   NT   5.1)";
 
-            System.Net.HttpWebResponse HttpWResp = (System.Net.HttpWebResponse)HttpWReq.GetResponse();
-            System.IO.StreamReader r = new System.IO.StreamReader(HttpWResp.GetResponseStream(), Encoding.GetEncoding("gb2312"));
-            string strContent = r.ReadToEnd();
-            return strContent;
+            using (System.Net.HttpWebResponse HttpWResp = (System.Net.HttpWebResponse)HttpWReq.GetResponse())
+            using (System.IO.StreamReader r = new System.IO.StreamReader(HttpWResp.GetResponseStream(), Encoding.GetEncoding("gb2312")))
+            {
+                string strContent = r.ReadToEnd();
+                return strContent;
+            }
         }
 
         private string BytesToBstr(object body, object Cset)

@@ -171,11 +171,13 @@ namespace GarveVik.Shared
                     return "(";
                 if (e.KeyCode == Keys.D0)
                     return ")";
+                if (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z)
+                    return ((char)e.KeyCode).ToString();
             }
             else
-                return ((char)e.KeyCode).ToString();
+                return ((char)e.KeyCode).ToString().ToLower();
 
-            // Shift with any key not listed above yields no text, including Shift plus a letter.
+            // Shift with any other key not listed above yields no text.
             return String.Empty;
         }
 

@@ -237,7 +237,7 @@ namespace GarveVik.Shared
         /// </summary>
         /// <returns></returns>
         [DllImport("User32.dll")]
-        public static extern bool SendMessage(IntPtr hWnd, int wMsg, int wParam, int lParam);
+        public static extern IntPtr SendMessage(IntPtr hWnd, int wMsg, int wParam, int lParam);
 
         /// <summary>
         /// Windows ShowWindow API 函数的托管版本

@@ -71,9 +71,7 @@ namespace Quabedor.Shared
 				//Get the icons
 				try
 				{
-					// The loop stops one short of Count, so the last entry in the icon file is
-					// never read.
-					for(int i = 0; i < mi.iconsInfo.Count - 1; i++)
+					for(int i = 0; i < mi.iconsInfo.Count; i++)
 					{
 						MultiIcon.iconEntry ie = (MultiIcon.iconEntry)mi.iconsInfo[i];
 						// Only 8-bit entries are taken; when several share a height, the later one
@@ -92,11 +90,14 @@ namespace Quabedor.Shared
 					//.ico might not be valid, use default icons if any errors are caught.
 				}
 			
+				//Add to cache
+				_cachedIcons.Add(IconName, _icons);
+
 				//Use default icons for any icons not found in .ico file
 				if(this[IconSize.Size16] == null)
 				{
 					// If the default set itself lacks a size, this call re-enters the name
-					// constructor and the slot stays null.
+					// constructor, which finds the set in the cache, and the slot stays null.
 					this[IconSize.Size16] = GetDefaultIcons()[IconSize.Size16];
 				}
 				if(this[IconSize.Size32] == null)
@@ -107,9 +108,6 @@ namespace Quabedor.Shared
 				{
 					this[IconSize.Size48] = GetDefaultIcons()[IconSize.Size48];
 				}
-				
-				//Add to cache
-				_cachedIcons.Add(IconName, _icons);
 				
 			}
 		}
@@ -123,7 +121,7 @@ namespace Quabedor.Shared
 			//Get the icons
 			try
 			{
-				for(int i = 0; i < mi.iconsInfo.Count-1; i++)
+				for(int i = 0; i < mi.iconsInfo.Count; i++)
 				{
 					MultiIcon.iconEntry ie = (MultiIcon.iconEntry)mi.iconsInfo[i];
 					if(ie.BitCount == 8)

@@ -104,8 +104,7 @@ namespace Quabedor.Shared
 		public void AddUiElement(IUiElement element)
 		{
 			ArrayList al = null;
-			// Handles the null start that RemoveUiElement does not; RemoveUiElement throws when
-			// the elements are null.
+			// Handles the null start; RemoveUiElement then has nothing to remove.
 			if(this._elements != null) al = new ArrayList(this._elements);
 			else al = new ArrayList();
 			al.Add(element);
@@ -114,6 +113,7 @@ namespace Quabedor.Shared
 
 		public void RemoveUiElement(IUiElement element)
 		{
+			if(this._elements == null) return;
 			ArrayList al = new ArrayList(this._elements);
 			al.Remove(element);
 			this._elements = (IUiElement[])al.ToArray(typeof(IUiElement));

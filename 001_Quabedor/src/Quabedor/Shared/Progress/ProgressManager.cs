@@ -110,9 +110,8 @@ namespace Quabedor.Shared.Progress{
 		}
 
 		/// <summary>
-		/// A task listed directly is removed. A task held by a placeholder is only marked
-		/// completed: the placeholder keeps it, so it is not freed for reuse and still counts in
-		/// CountTask.
+		/// A task listed directly is removed. A task held by a placeholder is marked completed and
+		/// taken out of it, so the placeholder is free for reuse.
 		/// </summary>
 		public void RemoveTask(ITask task){
 			lock(_taskList.SyncRoot){
@@ -126,6 +125,7 @@ namespace Quabedor.Shared.Progress{
 							TaskPlaceholder placeHolder = (TaskPlaceholder)h;
 							if(placeHolder != null && placeHolder.Task != null && placeHolder.Task.Equals(task)){
 								placeHolder.Completed = true;
+								placeHolder.Task = null;
 								break;
 							}
 						}
@@ -213,23 +213,25 @@ namespace Quabedor.Shared.Progress{
 		/// Does not stop the timer or raise QuitPresentation; IsRunning keeps its value.
 		/// </summary>
 		public void ClearAllTasks(){
-			_taskList.Clear();
+			lock(_taskList.SyncRoot){
+				_taskList.Clear();
+			}
 		}
 
 		/// <summary>
 		/// Attempts to abort all tasks by calling Abort on each task object in the task list.
 		/// </summary>
 		public void Abort(){
-			// An exception from one task's abort delegate ends the loop, so later tasks are not
+			// An exception from one task's abort delegate is ignored, and later tasks are still
 			// aborted.
-			try{
-				lock(_taskList.SyncRoot){
-					foreach(ITask task in _taskList){
+			lock(_taskList.SyncRoot){
+				foreach(ITask task in _taskList){
+					try{
 						task.Abort();
 					}
+					catch(Exception){}
 				}
 			}
-			catch(Exception){}
 		}
 
 
@@ -246,9 +248,9 @@ namespace Quabedor.Shared.Progress{
 		/// </summary>
 		public int PercentageCompleted{
 			get{
-				if(_taskList.Count ==0)return 100;
 				int val = 0;
 				lock(_taskList.SyncRoot){
+					if(_taskList.Count ==0)return 100;
 					foreach(ITask task in _taskList){
 						if(task is TaskPlaceholder){
 							if(((TaskPlaceholder)task).Task != null)val += task.PercentageCompleted;
@@ -257,9 +259,9 @@ namespace Quabedor.Shared.Progress{
 							val += task.PercentageCompleted;
 						}
 					}
-				}
 
-				return val/_taskList.Count;
+					return val/_taskList.Count;
+				}
 			}
 		}
 
@@ -270,13 +272,15 @@ namespace Quabedor.Shared.Progress{
 		}
 
 		/// <summary>
-		/// Example: 3000 ms elapsed at 30% gives 100.
+		/// Example: 3000 ms elapsed at 30% gives 7000. At 0% nothing can be estimated, and it
+		/// gives 0.
 		/// </summary>
 		public double EstimatedRemainingTime{
 			get{
 				double retVal = 0;
 				try{
-					retVal = _elapsedMilliSecs / this.PercentageCompleted;
+					int percent = this.PercentageCompleted;
+					if(percent > 0)retVal = _elapsedMilliSecs * (100 - percent) / percent;
 				}
 				catch{
 					retVal = 0;

@@ -88,9 +88,10 @@ namespace Quabedor.Shared.Progress{
 		{
 			get
 			{
-				// Example: value 50 in the range 0..200 gives 25. Equal MinValue and MaxValue
-				// makes this integer division throw DivideByZeroException.
-				int percent = (int)((100 * _value) / (MaxValue -MinValue));
+				// Example: value 50 in the range 0..200 gives 25, and value 130 in 100..200 gives
+				// 30. Equal MinValue and MaxValue makes this integer division throw
+				// DivideByZeroException.
+				int percent = (int)((100 * (_value - MinValue)) / (MaxValue -MinValue));
 				// Reading the percentage can itself complete the task at 99 or more, which also
 				// sets Value to MaxValue.
 				if(percent >= 99 && _completed == false)this.Completed = true;

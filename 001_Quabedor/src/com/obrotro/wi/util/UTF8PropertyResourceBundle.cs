@@ -190,8 +190,9 @@ namespace com.obrotro.wi.util
 					{
 						duplicateKeys.add(actualKey);
 					}
-					// The value is trimmed before unescaping, so an escaped trailing space such as
-					// "\ " at the end still survives as a space.
+					// The value is trimmed before unescaping; an escaped trailing space such as "\ "
+					// then ends in a lone backslash, which unescapeBackslashes turns back into the
+					// space.
 					System.String val = thisProp.Substring(delimIndex + 1).Trim();
 					if (backslashEscapes)
 					{
@@ -238,9 +239,10 @@ namespace com.obrotro.wi.util
 				{
 					return null;
 				}
-				// Lines are trimmed before the comment check, so an indented "#" line is still a
-				// comment.
-				thisLine = thisLine.Trim();
+				// Leading whitespace is trimmed before the comment check, so an indented "#" line
+				// is still a comment. Trailing whitespace stays, so an escaped trailing space
+				// such as "\ " is not taken for a continuation.
+				thisLine = thisLine.TrimStart();
 			}
 			while (ignoreLine(thisLine));
 			
@@ -277,8 +279,7 @@ namespace com.obrotro.wi.util
                     nextLine = nextLine.Substring(start);
                 }
                 
-                // Only the first line was trimmed, so trailing spaces of a continued line are kept
-                // unless it too ends in a backslash.
+                // Trailing spaces of a continued line are kept unless it too ends in a backslash.
                 thisLine = new System.Text.StringBuilder(restOfLine).Append(nextLine).ToString();
 
             }
@@ -313,9 +314,9 @@ namespace com.obrotro.wi.util
 
 				if (c == '\\' )
 				{
-					// Assumes a character follows the backslash; any escape other than t, n or r
-					// yields the escaped character itself, so "\\=" gives "\=".
-					c = str[++i];
+					// A backslash left last by the trim stood before a trimmed space. Any escape other
+					// than t, n or r yields the escaped character itself, so "\\=" gives "\=".
+					c = (i + 1 < len) ? str[++i] : ' ';
 					if (c == 't')
 					{
 						c = '\t';
