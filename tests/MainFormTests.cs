@@ -186,12 +186,13 @@ namespace Tests
         [Fact]
         public void ACopyDataMessageFromASecondCopyOpensItsFile()
         {
-            string path = ui.File("sent.qwz", File.ReadAllText(Template));
+            string path = ui.File("prüfung.qwz", File.ReadAllText(Template));
             MainForm main = ui.Start();
             IntPtr text = Marshal.StringToHGlobalAnsi(path);
             IntPtr data = Marshal.AllocHGlobal(3 * IntPtr.Size);
             Marshal.WriteIntPtr(data, 0, IntPtr.Zero);
-            Marshal.WriteIntPtr(data, IntPtr.Size, (IntPtr)path.Length);
+            // What the second copy sends: the length of the name in bytes.
+            Marshal.WriteIntPtr(data, IntPtr.Size, (IntPtr)System.Text.Encoding.Default.GetByteCount(path));
             Marshal.WriteIntPtr(data, 2 * IntPtr.Size, text);
             Message message = Message.Create(main.Handle, 74, IntPtr.Zero, data);
             typeof(MainForm).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { message });

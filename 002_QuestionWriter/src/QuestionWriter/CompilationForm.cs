@@ -20,8 +20,8 @@ namespace QuestionWriter
         public CompilationForm()
         {
             InitializeComponent();
-            // Cross-thread checks are turned off so the compiling thread can call SendMessage and
-            // Reset on this form and its control directly, without marshalling through Invoke.
+            // Cross-thread checks are turned off; SendMessage and Reset hand a call from the
+            // compiling thread over to this form's thread through Invoke.
             CheckForIllegalCrossThreadCalls = false;
             // One writer is kept for the life of the form, and getStringWriter always returns this
             // same instance.
@@ -105,6 +105,11 @@ namespace QuestionWriter
             // still forwarded.
             if (message == "")
                 return;
+            if (InvokeRequired)
+            {
+                Invoke(new System.Action<string>(SendMessage), message);
+                return;
+            }
             CompilationDetailsControl.SendMessage(message);
         }
 
@@ -113,6 +118,11 @@ namespace QuestionWriter
         /// </summary>
         public void Reset()
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(Reset));
+                return;
+            }
             CompilationDetailsControl.Reset();
         }
 

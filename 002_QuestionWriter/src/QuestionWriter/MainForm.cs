@@ -396,7 +396,7 @@ namespace QuestionWriter
                 mnuEnglish.Checked = true;
             }
 
-            mnuLanguage.MenuCommands.AddRange(new MenuCommand[] { mnuEnglish, mnuDanish, mnuFrench, mnuGerman, mnuIcelandic, mnuItalian, mnuPortuguese, mnuSpanish, mnuSwedish, mnuJapanese, mnuKorean });
+            mnuLanguage.MenuCommands.AddRange(new MenuCommand[] { mnuEnglish, mnuDanish, mnuDutch, mnuFrench, mnuGerman, mnuIcelandic, mnuItalian, mnuNorwegian, mnuPolish, mnuPortuguese, mnuSpanish, mnuSwedish, mnuTurkish, mnuJapanese, mnuKorean });
             
             // Version Menu
             MenuCommand mnuBasic = new MenuCommand("Basic");
@@ -611,7 +611,7 @@ namespace QuestionWriter
                     loadDialog = false;
                     mnuOpen_File(args[1]);
                     // This relies on mnuOpen_File having made the new document the active child.
-                    // The surrounding catch swallows the cast or null error when it did not.
+                    // The surrounding catch turns the cast or null error into a failed exit code.
                     SimpleChildForm form = (SimpleChildForm)this.ActiveMdiChild;
                     if (args.Length >= 3 && File.Exists(args[2]))
                     {
@@ -626,7 +626,7 @@ namespace QuestionWriter
                         form.mnuPublishHtml_Click(null, null);
                     }
                 }
-                catch { }
+                catch { Environment.ExitCode = 1; }
                 finally
                 {
                     // In batch mode the program exits whether publishing succeeded or not.
@@ -681,14 +681,14 @@ namespace QuestionWriter
         private static void bringToFront(string fileName)
         {
             InitializeMessageHook();
-            // The receiver reads ANSI text and cuts it to cbData characters. For example,
-            // "C:\q\a.qwz" is sent with cbData = 10.
+            // The receiver reads cbData bytes of ANSI text. For example, "C:\q\a.qwz" is sent
+            // with cbData = 10.
             IntPtr dataPtr = Marshal.StringToHGlobalAnsi(fileName);
             MsgHook.CopyDataStruct cds2;
 
             cds2 = new MsgHook.CopyDataStruct();
             cds2.dwData = IntPtr.Zero;
-            cds2.cbData = fileName.Length;
+            cds2.cbData = Encoding.Default.GetByteCount(fileName);
             cds2.lpData = dataPtr;
 
             // SendMessage blocks until the running copy has handled the message, so the buffer can
@@ -743,9 +743,9 @@ namespace QuestionWriter
                     // brought forward.
                     if (cds.cbData > 0)
                     {
-                        // Substring trims the text to the length the sender declared. mnuOpen_File
-                        // then ignores any extension other than .qwz or .qws.
-                        data = Marshal.PtrToStringAnsi(cds.lpData).Substring(0, cds.cbData);
+                        // Only the bytes the sender declared are read. mnuOpen_File then ignores
+                        // any extension other than .qwz or .qws.
+                        data = Marshal.PtrToStringAnsi(cds.lpData, cds.cbData);
                         mnuOpen_File(data);
                     }
  
@@ -771,7 +771,10 @@ namespace QuestionWriter
                 SimpleChildForm simpleChildForm = (SimpleChildForm)this.ActiveMdiChild;
                 // Nothing to swap when this child's menu is already shown.
                 if (simpleChildForm.menuControl == currentMenuControl)
+                {
+                    this.ResumeLayout();
                     return;
+                }
 
                 this.Controls.Remove(currentToolBar);
                 this.Controls.Remove(currentMenuControl);
@@ -952,7 +955,6 @@ namespace QuestionWriter
                 {
                     this.LayoutMdi(MdiLayout.Cascade);
                 }
-                this.ResumeLayout();
                 form.Show();
             }
             catch (COMException ex)
@@ -962,6 +964,10 @@ namespace QuestionWriter
             catch (Exception ex)
             {
                 Messages.ThrowEmailError(ex, Messages.GetString("NewDocumentError"), null);
+            }
+            finally
+            {
+                this.ResumeLayout();
             }
         }
 

@@ -41,8 +41,8 @@ namespace QuestionWriter
             if (!_activated)
             {
                 _activated = true;
-                _value = updater.UpdateFileStructure();
                 _OK = true;
+                _value = updater.UpdateFileStructure();
                 MessageBox.Show(Messages.GetString(NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(9422)), Messages.GetString(NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(9472)),
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.Close();

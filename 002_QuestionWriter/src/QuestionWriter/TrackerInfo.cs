@@ -189,7 +189,7 @@ namespace QuestionWriter
                     {
                         this.Cursor = Cursors.WaitCursor;
                         ASCIIEncoding ec = new ASCIIEncoding();
-                        string data = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(3002) + this.getUserName() + NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(3024) + this.getPassword();
+                        string data = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(3002) + Uri.EscapeDataString(this.getUserName()) + NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(3024) + Uri.EscapeDataString(this.getPassword());
                         byte[] b = ec.GetBytes(data);
                         HttpWebRequest r = (HttpWebRequest)WebRequest.Create(this.getRootServer() + NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(9168));
                         r.Method = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(3130);
@@ -207,6 +207,10 @@ namespace QuestionWriter
                             responseStream = ws.GetResponseStream();
                             Reader = new System.IO.StreamReader(responseStream);
                             string UserWord = Reader.ReadToEnd();
+                            // Closed before the reply is parsed, so a reply that is not a number
+                            // still releases the connection.
+                            Reader.Close();
+                            ws.Close();
                             this.BytesToUse = Int32.Parse(UserWord);
                             Shared.ProgramSettings.QWTEmail = this.getUserName();
                             Shared.ProgramSettings.QWTServer = this.getRootServer();
