@@ -132,8 +132,9 @@ namespace QWImport
 
             // Only double quotes at either end are stripped; SetText refuses empty text, so an
             // empty result is not copied.
-            if (optOrders.Text.Trim(new Char [] {'"'}).Length > 0)
-                System.Windows.Forms.Clipboard.SetText(optOrders.Text.Trim(new Char [] {'"'}));
+            string copied = optOrders.Text.Trim(new Char [] {'"'});
+            if (copied.Length > 0)
+                System.Windows.Forms.Clipboard.SetText(copied);
         }
 
         private void cboEnvironment_SelectedIndexChanged(object sender, EventArgs e)
