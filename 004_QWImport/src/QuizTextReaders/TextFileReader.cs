@@ -9,12 +9,11 @@ namespace QuizTextReaders
 		/// Reads the whole file named by the argument into one string; the reader is closed even
 		/// when reading fails.
 		/// </summary>
-		public override string Resolve(string text)
+		public override string Resolve(string fileName)
 		{
-			using (StreamReader result = File.OpenText(text))
+			using (StreamReader reader = File.OpenText(fileName))
 			{
-				string value = result.ReadToEnd();
-				return value;
+				return reader.ReadToEnd();
 			}
 		}
 	}

@@ -6,13 +6,11 @@ namespace QuizXmlLoading
 {
 	internal class XmlDocumentLoader : TextExtractorBase
 	{
-		public override string Resolve(string text)
+		public override string Resolve(string fileName)
 		{
-			using (System.IO.StreamReader sr = System.IO.File.OpenText(text))
+			using (System.IO.StreamReader reader = System.IO.File.OpenText(fileName))
 			{
-				string s = sr.ReadToEnd();
-
-				return s;
+				return reader.ReadToEnd();
 			}
 		}
 

@@ -6,8 +6,8 @@ namespace App.Resolving
     internal abstract class TextExtractorBase
     {
         /// <summary>
-        /// Subclasses map the given text to a replacement text.
+        /// Subclasses read the text of the given file.
         /// </summary>
-        public abstract string Resolve(System.String value);
+        public abstract string Resolve(string fileName);
     }
 }

@@ -1,12 +1,3 @@
-#pragma warning disable FB1009
-#region using directives
-
-
-using Extraction.RichText;
-using Extraction.PlainText;
-using Extraction.Office;
-
-#endregion
 namespace Extraction.RichText {
     /// <summary>
     /// LoadFile expects rich-text format by default and throws on other content; the control's Text
@@ -14,13 +5,12 @@ namespace Extraction.RichText {
     /// </summary>
     internal class RichTextExtractor : global::App.Resolving.TextExtractorBase
         {
-            public override string Resolve(string e)
+            public override string Resolve(string fileName)
             {
-                using (global::System.Windows.Forms.RichTextBox u = new global::System.Windows.Forms.RichTextBox())
+                using (global::System.Windows.Forms.RichTextBox box = new global::System.Windows.Forms.RichTextBox())
                 {
-                    u.LoadFile(e);
-                    string v = u.Text;
-                    return v;
+                    box.LoadFile(fileName);
+                    return box.Text;
                 }
             }
         }
