@@ -17,27 +17,27 @@ namespace QuizImport
         private const string RegexImgTag = @"\[ *img *\: *.*? *\] *";
 
         private ArrayList _quizQuestionStrings;
-        private ArrayList _overall;
+        private ArrayList _answerKeyLines;
         private Hashtable _numberOfTries;
 
         private TELRELOR.Quiz _quiz;
-        private string _bigTitle;
-        private string _question;
+        private string _title;
+        private string _questionType;
         private string _questionText;
         private string _imgUrl;
         private string _commonCorrectFeedback;
         private string _commonInCorrectFeedback;
         private int _answerNumber;
-        private bool _nofQuestion;
+        private bool _hasErrors;
         private Hashtable _answerHash;
-        private ArrayList _matchingHash;
+        private ArrayList _answerKey;
         private Hashtable _correctAnswers;
         private Hashtable _answerFeedbackHash;
-        private ArrayList _feedbackNumbering;
+        private ArrayList _correctLetters;
 
-        private static string WebStartText;
-        private static string WebEndText;
-        private static string StudyResources;
+        private static string DefaultCorrectFeedback;
+        private static string DefaultIncorrectFeedback;
+        private static string SourceFolder;
         #endregion
 
         static QuizParser()
@@ -45,37 +45,37 @@ namespace QuizImport
             // A failed license check here surfaces as a TypeInitializationException the first time
             // the class is used.
             LicenseManager.Validate(typeof(QuizParser));
-            WebStartText = StringLookup.KeyValidator.o97dDnWl2H(2340);
-            WebEndText = StringLookup.KeyValidator.o97dDnWl2H(2358);
-            StudyResources = "";
+            DefaultCorrectFeedback = StringLookup.KeyValidator.o97dDnWl2H(2340);
+            DefaultIncorrectFeedback = StringLookup.KeyValidator.o97dDnWl2H(2358);
+            SourceFolder = "";
         }
 
         public QuizParser()
         {
             _quizQuestionStrings = new ArrayList();
-            _overall = new ArrayList();
+            _answerKeyLines = new ArrayList();
             _numberOfTries = new Hashtable();
             _quiz = new TELRELOR.Quiz();
-            _question = "";
-            _bigTitle = "";
+            _questionType = "";
+            _title = "";
             _questionText = "";
             _imgUrl = "";
             _commonCorrectFeedback = "";
             _commonInCorrectFeedback = "";
             _answerHash = new Hashtable();
             _answerFeedbackHash = new Hashtable();
-            _feedbackNumbering = new ArrayList();
+            _correctLetters = new ArrayList();
             _correctAnswers = new Hashtable();
-            _matchingHash = new ArrayList();
+            _answerKey = new ArrayList();
         }
 
-        public TELRELOR.Quiz ParseQuiz(string data, string src1, string src3, string src2)
+        public TELRELOR.Quiz ParseQuiz(string data, string feedbackForCorrectAnswer, string feedbackForIncorrectAnswer, string sourceFolder)
         {
             // These fields are static, so every call overwrites the values set by the static
             // constructor for all instances.
-            StudyResources = src2;
-            WebStartText = src1;
-            WebEndText = src3;
+            SourceFolder = sourceFolder;
+            DefaultCorrectFeedback = feedbackForCorrectAnswer;
+            DefaultIncorrectFeedback = feedbackForIncorrectAnswer;
 
             //..Separating the questions..
             SeparateQuestions(data);
@@ -96,7 +96,7 @@ namespace QuizImport
                     // This catch covers errors outside the inner handlers, for example in building
                     // the question object. The question is then skipped, but the remaining
                     // questions are still processed.
-                    _nofQuestion = true;
+                    _hasErrors = true;
                     msgText = msgText + StringLookup.KeyValidator.o97dDnWl2H(1642);
                 }
 
@@ -104,9 +104,9 @@ namespace QuizImport
 
             }
 
-            // Any error sets _nofQuestion, which keeps the status window open so the messages can
+            // Any error sets _hasErrors, which keeps the status window open so the messages can
             // be read. The flag is never cleared within this object.
-            if (_nofQuestion == false)
+            if (_hasErrors == false)
             {
                 sf.CloseForm();
             }
@@ -121,10 +121,10 @@ namespace QuizImport
         private void ParseQuestion(ArrayList al, TELRELOR.Question_Section qs, ref string msgText)
         {
             // All per-question state is reset here because each question is built from these
-            // shared fields. Only _matchingHash, which belongs to the whole quiz, survives between
+            // shared fields. Only _answerKey, which belongs to the whole quiz, survives between
             // questions.
-            _question = "";
-            _bigTitle = "";
+            _questionType = "";
+            _title = "";
             _questionText = "";
             _imgUrl = "";
             _commonCorrectFeedback = "";
@@ -132,17 +132,17 @@ namespace QuizImport
             _answerNumber = 0;
             _answerHash = new Hashtable();
             _answerFeedbackHash = new Hashtable();
-            _feedbackNumbering = new ArrayList();
+            _correctLetters = new ArrayList();
 
             for (int i = 0; i < al.Count; i++)
             {
                 if (al[i].ToString().Trim().StartsWith(StringLookup.KeyValidator.o97dDnWl2H(1692)))
                 {
-                    _bigTitle = al[i].ToString().Trim().Substring(StringLookup.KeyValidator.o97dDnWl2H(1692).Length).Trim();
+                    _title = al[i].ToString().Trim().Substring(StringLookup.KeyValidator.o97dDnWl2H(1692).Length).Trim();
                 }
                 else if (al[i].ToString().Trim().StartsWith(StringLookup.KeyValidator.o97dDnWl2H(1708)))
                 {
-                    _question = al[i].ToString().Trim().Substring(StringLookup.KeyValidator.o97dDnWl2H(1708).Length).Trim();
+                    _questionType = al[i].ToString().Trim().Substring(StringLookup.KeyValidator.o97dDnWl2H(1708).Length).Trim();
                 }
                 else if (Regex.IsMatch(al[i].ToString(), StringLookup.KeyValidator.o97dDnWl2H(1722))) //Number delimiter
                 {
@@ -170,7 +170,7 @@ namespace QuizImport
                         }
                         catch (Exception ex)
                         {
-                            _nofQuestion = true;
+                            _hasErrors = true;
                             msgText = msgText + StringLookup.KeyValidator.o97dDnWl2H(1902) + ex.Message + StringLookup.KeyValidator.o97dDnWl2H(1968);
                         }
 
@@ -196,7 +196,7 @@ namespace QuizImport
                     }
                     catch (Exception ex)
                     {
-                        _nofQuestion = true;
+                        _hasErrors = true;
                         msgText = msgText + StringLookup.KeyValidator.o97dDnWl2H(1754) + _answerNumber.ToString() + StringLookup.KeyValidator.o97dDnWl2H(1986) + ex.Message + StringLookup.KeyValidator.o97dDnWl2H(1968);
                     }
                 }
@@ -212,7 +212,7 @@ namespace QuizImport
                         if (al[i].ToString().Trim().StartsWith(StringLookup.KeyValidator.o97dDnWl2H(2064)))
                         {
                             // A leading marker character is removed before splitting. The same
-                            // marker at line 225 records this option's letter as correct.
+                            // marker below records this option's letter as correct.
                             tempString = al[i].ToString().Trim().Substring(1);
 
                         }
@@ -247,14 +247,14 @@ namespace QuizImport
 
                         if (al[i].ToString().Trim().StartsWith(StringLookup.KeyValidator.o97dDnWl2H(2064)))
                         {
-                            _feedbackNumbering.Add(strAo[0].Trim().ToLower());
+                            _correctLetters.Add(strAo[0].Trim().ToLower());
                         }
 
                         msgText = msgText + StringLookup.KeyValidator.o97dDnWl2H(2070) + iStr + StringLookup.KeyValidator.o97dDnWl2H(2126);
                     }
                     catch (Exception ex)
                     {
-                        _nofQuestion = true;
+                        _hasErrors = true;
                         msgText = msgText + StringLookup.KeyValidator.o97dDnWl2H(2070) + iStr + StringLookup.KeyValidator.o97dDnWl2H(1986) + ex.Message + StringLookup.KeyValidator.o97dDnWl2H(1968);
                     }
                 }
@@ -264,16 +264,16 @@ namespace QuizImport
             // Answer-key entries are matched to this question by _answerNumber. That is why
             // _answerNumber is reset to 0 above, so a stale number from the previous question is
             // not reused.
-            foreach (DictionaryEntry de in _matchingHash)
+            foreach (DictionaryEntry de in _answerKey)
             {
                 if ((!global::Utilities.StringHelper.IsNullOrEmpty((string)de.Value)) && ((int)de.Key == _answerNumber))
                 {
                     // For choice-style types, the key value is treated as the letter of a correct
                     // option. For other types, it is added as an extra answer under the letter
                     // that follows the options ("a" when there are none), which the builders read.
-                    if ((_question == "") || (_question == StringLookup.KeyValidator.o97dDnWl2H(1082)) || (_question == StringLookup.KeyValidator.o97dDnWl2H(2158)) || (_question == StringLookup.KeyValidator.o97dDnWl2H(1120)))
+                    if ((_questionType == "") || (_questionType == StringLookup.KeyValidator.o97dDnWl2H(1082)) || (_questionType == StringLookup.KeyValidator.o97dDnWl2H(2158)) || (_questionType == StringLookup.KeyValidator.o97dDnWl2H(1120)))
                     {
-                        _feedbackNumbering.Add(de.Value.ToString().ToLower());
+                        _correctLetters.Add(de.Value.ToString().ToLower());
                     }
                     else
                     {
@@ -282,22 +282,21 @@ namespace QuizImport
                 }
             }
 
-            string questionType = _question;
-            if (questionType == StringLookup.KeyValidator.o97dDnWl2H(2158) || questionType == StringLookup.KeyValidator.o97dDnWl2H(1082))
+            if (_questionType == StringLookup.KeyValidator.o97dDnWl2H(2158) || _questionType == StringLookup.KeyValidator.o97dDnWl2H(1082))
             {
                 qs.AddQuestion(CreateMultipleResponseQuestion());
             }
-            else if (questionType == "" || questionType == StringLookup.KeyValidator.o97dDnWl2H(1120))
+            else if (_questionType == "" || _questionType == StringLookup.KeyValidator.o97dDnWl2H(1120))
             {
                 // With no type given, more than one correct letter makes a multiple-response
                 // question. Exactly one correct letter with exactly two options, one of which
                 // holds a listed value, makes a true/false question. Anything else becomes
                 // multiple choice.
-                if (_feedbackNumbering.Count > 1)
+                if (_correctLetters.Count > 1)
                 {
                     qs.AddQuestion(CreateMultipleResponseQuestion());
                 }
-                else if (_feedbackNumbering.Count == 1 && _answerHash.Count == 2
+                else if (_correctLetters.Count == 1 && _answerHash.Count == 2
                     && (_answerHash.ContainsValue(StringLookup.KeyValidator.o97dDnWl2H(2224)) || _answerHash.ContainsValue(StringLookup.KeyValidator.o97dDnWl2H(2236))
                      || _answerHash.ContainsValue(StringLookup.KeyValidator.o97dDnWl2H(1576)) || _answerHash.ContainsValue(StringLookup.KeyValidator.o97dDnWl2H(1570))))
                 {
@@ -308,27 +307,27 @@ namespace QuizImport
                     qs.AddQuestion(CreateMultipleChoiceQuestion());
                 }
             }
-            else if (questionType == StringLookup.KeyValidator.o97dDnWl2H(2166) || questionType == StringLookup.KeyValidator.o97dDnWl2H(2172))
+            else if (_questionType == StringLookup.KeyValidator.o97dDnWl2H(2166) || _questionType == StringLookup.KeyValidator.o97dDnWl2H(2172))
             {
                 qs.AddQuestion(CreateParagraphQuestion());
             }
-            else if (questionType == StringLookup.KeyValidator.o97dDnWl2H(2178) || questionType == StringLookup.KeyValidator.o97dDnWl2H(2184))
+            else if (_questionType == StringLookup.KeyValidator.o97dDnWl2H(2178) || _questionType == StringLookup.KeyValidator.o97dDnWl2H(2184))
             {
                 qs.AddQuestion(CreateShortAnswerQuestion());
             }
-            else if (questionType == StringLookup.KeyValidator.o97dDnWl2H(2190))
+            else if (_questionType == StringLookup.KeyValidator.o97dDnWl2H(2190))
             {
                 qs.AddQuestion(CreateMatchingQuestion());
             }
-            else if (questionType == StringLookup.KeyValidator.o97dDnWl2H(2198))
+            else if (_questionType == StringLookup.KeyValidator.o97dDnWl2H(2198))
             {
                 qs.AddQuestion(CreateExplanationQuestion());
             }
-            else if (questionType == StringLookup.KeyValidator.o97dDnWl2H(2206))
+            else if (_questionType == StringLookup.KeyValidator.o97dDnWl2H(2206))
             {
                 qs.AddQuestion(CreateSequencingQuestion());
             }
-            else if (questionType == StringLookup.KeyValidator.o97dDnWl2H(2216))
+            else if (_questionType == StringLookup.KeyValidator.o97dDnWl2H(2216))
             {
                 qs.AddQuestion(CreatePartialCreditQuestion());
             }
@@ -340,10 +339,10 @@ namespace QuizImport
         {
             if (_imgUrl != null && _imgUrl.Length > 0)
             {
-                qb.AddImage(StudyResources + StringLookup.KeyValidator.o97dDnWl2H(2248) + _imgUrl);
+                qb.AddImage(SourceFolder + StringLookup.KeyValidator.o97dDnWl2H(2248) + _imgUrl);
                 qb.AddImageName(_imgUrl);
             }
-            qb.AddTitle(_bigTitle);
+            qb.AddTitle(_title);
             qb.AddQuestionText(_questionText);
 
             if (_commonCorrectFeedback == null || _commonCorrectFeedback.Length == 0)
@@ -354,8 +353,8 @@ namespace QuizImport
 
             if (_commonCorrectFeedback == null || _commonCorrectFeedback.Length == 0)
             {
-                _commonCorrectFeedback = WebStartText;
-                _commonInCorrectFeedback = WebEndText;
+                _commonCorrectFeedback = DefaultCorrectFeedback;
+                _commonInCorrectFeedback = DefaultIncorrectFeedback;
             }
 
             qb.AddQuestionCorrectFeedback(_commonCorrectFeedback);
@@ -406,27 +405,27 @@ namespace QuizImport
                 qpc.SetMaximumChoices(1);
             }
 
-            double dd = 0.0;
+            double credit;
 
             // Choices are always emitted in alphabetical letter order, whatever order they appear
             // in the input.
-            for (int i = (int)'a'; i < (int)'z' + 1; i++)
+            for (int i = 'a'; i < 'z' + 1; i++)
             {
                 if (_answerHash.ContainsKey(((char)i).ToString()))
                 {
                     index = _answerHash[((char)i).ToString()].ToString().LastIndexOf('=');
                     if (index > -1)
                     {
-                        global::Utilities.StringHelper.TryParseDouble(_answerHash[((char)i).ToString()].ToString().Substring(index + 1).Trim(), out dd);
+                        global::Utilities.StringHelper.TryParseDouble(_answerHash[((char)i).ToString()].ToString().Substring(index + 1).Trim(), out credit);
 
                     }
                     else
                     {
                         // An option without "=" is all text and carries no credit.
                         index = _answerHash[((char)i).ToString()].ToString().Length;
-                        dd = 0.0;
+                        credit = 0.0;
                     }
-                    qpc.AddAnswerChoice(_answerHash[((char)i).ToString()].ToString().Substring(0, index).Trim(), (decimal)dd);
+                    qpc.AddAnswerChoice(_answerHash[((char)i).ToString()].ToString().Substring(0, index).Trim(), (decimal)credit);
 
                 }
             }
@@ -448,7 +447,7 @@ namespace QuizImport
 
             char[] sep = new char[] { ',' };
 
-            for (int i = (int)'a'; i < (int)'z' + 1; i++)
+            for (int i = 'a'; i < 'z' + 1; i++)
             {
 
                 if (_answerHash.ContainsKey(((char)i).ToString()))
@@ -489,7 +488,7 @@ namespace QuizImport
 
             char[] sep = new char[] { '=' };
 
-            for (int i = (int)'a'; i < (int)'z' + 1; i++)
+            for (int i = 'a'; i < 'z' + 1; i++)
             {
                 if (_answerHash.ContainsKey(((char)i).ToString()))
                 {
@@ -514,7 +513,7 @@ namespace QuizImport
             AddCommonAttributes(qf);
 
 
-            for (int i = (int)'a'; i < (int)'z' + 1; i++)
+            for (int i = 'a'; i < 'z' + 1; i++)
             {
                 if (_answerHash.ContainsKey(((char)i).ToString()))
                 {
@@ -545,11 +544,11 @@ namespace QuizImport
 
 
 
-            for (int i = (int)'a'; i < (int)'z' + 1; i++)
+            for (int i = 'a'; i < 'z' + 1; i++)
             {
                 if (_answerHash.ContainsKey(((char)i).ToString()))
                 {
-                    qmc.AddAnswerChoice((string)_answerHash[((char)i).ToString()], (string)_answerFeedbackHash[((char)i).ToString()], _feedbackNumbering.Contains(((char)i).ToString()));
+                    qmc.AddAnswerChoice((string)_answerHash[((char)i).ToString()], (string)_answerFeedbackHash[((char)i).ToString()], _correctLetters.Contains(((char)i).ToString()));
 
                 }
             }
@@ -564,7 +563,7 @@ namespace QuizImport
             AddCommonAttributes(qtf);
 
             // True/false correctness is decided only by the first correct letter recorded.
-            if (_feedbackNumbering.Count > 0 && _feedbackNumbering[0].ToString().ToLower() == StringLookup.KeyValidator.o97dDnWl2H(2272))
+            if (_correctLetters.Count > 0 && _correctLetters[0].ToString().ToLower() == StringLookup.KeyValidator.o97dDnWl2H(2272))
             {
                 qtf.SetCorrectValue(true);
             }
@@ -585,11 +584,11 @@ namespace QuizImport
 
 
 
-            for (int i = (int)'a'; i < (int)'z' + 1; i++)
+            for (int i = 'a'; i < 'z' + 1; i++)
             {
                 if (_answerHash.ContainsKey(((char)i).ToString()))
                 {
-                    qmr.AddAnswerChoice((string)_answerHash[((char)i).ToString()], (string)_answerFeedbackHash[((char)i).ToString()], _feedbackNumbering.Contains(((char)i).ToString()));
+                    qmr.AddAnswerChoice((string)_answerHash[((char)i).ToString()], (string)_answerFeedbackHash[((char)i).ToString()], _correctLetters.Contains(((char)i).ToString()));
                 }
             }
 
@@ -642,7 +641,7 @@ namespace QuizImport
 
                     int j;
 
-                    // A question block runs until the first line that fails the F7DMFE1Xc check,
+                    // A question block runs until the first empty line,
                     // or that matches the header, number or answer-key patterns. A header line
                     // therefore ends the previous question and is picked up again by the next one
                     // through the look-back above.
@@ -662,11 +661,11 @@ namespace QuizImport
                 {
 
                     // Every line from the first answer-key match to the end of the data goes to
-                    // _overall. The break means any numbered line after that point is never parsed
+                    // _answerKeyLines. The break means any numbered line after that point is never parsed
                     // as a question.
                     for (int j = i; j < tempData.Length; j++)
                     {
-                        _overall.Add(tempData[j]);
+                        _answerKeyLines.Add(tempData[j]);
                     }
                     break;
                 }
@@ -678,7 +677,7 @@ namespace QuizImport
         private void ParseAnswers()
         {
             char[] sep = new char[] { '.', ')' };
-            foreach (string s in _overall)
+            foreach (string s in _answerKeyLines)
             {
                 if (s != null && s != "" && Regex.IsMatch(s, StringLookup.KeyValidator.o97dDnWl2H(1722)))
                 {
@@ -686,7 +685,7 @@ namespace QuizImport
                     int val;
                     if (tempStr.Length == 2 && global::Utilities.StringHelper.TryParseInt(tempStr[0], out val))
                     {
-                        _matchingHash.Add(new DictionaryEntry(val, tempStr[1].Trim()));
+                        _answerKey.Add(new DictionaryEntry(val, tempStr[1].Trim()));
                     }
                 }
             }

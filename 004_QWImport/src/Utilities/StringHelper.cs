@@ -54,7 +54,7 @@ namespace Utilities
             ArrayList items = new ArrayList();
             foreach (string part in parts)
             {
-                if (part != null && (part) != (""))
+                if (part != null && part != "")
                 {
                     items.Add(part);
                 }
@@ -64,7 +64,7 @@ namespace Utilities
 
         public static bool IsNullOrEmpty(string text)
         {
-            if ((text) == (null) || (text.Length) == (0))
+            if (text == null || text.Length == 0)
             {
                 return true;
             }
