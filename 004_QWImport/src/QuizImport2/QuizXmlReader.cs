@@ -85,17 +85,17 @@ namespace QuizImport2
 					}
 
 					XmlNodeList answerNodes = null;
-					XmlNodeList questionSections = null;
+					XmlNodeList questionResponses = null;
 
 					if (questionNode != null)
 						answerNodes = questionNode.SelectNodes(".//section");
 
 					if (importedQuestion != null)
-						questionSections = importedQuestion.SelectNodes(".//flow/response_label");
+						questionResponses = importedQuestion.SelectNodes(".//flow/response_label");
 
 					// Must run before the switch, because every builder reads the static tables
 					// this call refills.
-					ProcessImportedQuestion(answerNodes, questionSections);
+					ProcessImportedQuestion(answerNodes, questionResponses);
 
 					switch (questionType)
 					{
@@ -228,9 +228,9 @@ namespace QuizImport2
 
 					// A row's own mattext is appended to the shared stem after a "<br>" when it
 					// has one.
-					if (questionCorrectAnswersForMR != null && questionCorrectAnswersForMR.ContainsKey(tableRow.Key) && questionCorrectAnswersForMR[tableRow.Key] != null)
+					if (questionRowTexts != null && questionRowTexts.ContainsKey(tableRow.Key) && questionRowTexts[tableRow.Key] != null)
 					{
-						newQuestion.AddQuestionText(questionText + "<br>" + questionCorrectAnswersForMR[tableRow.Key].ToString());
+						newQuestion.AddQuestionText(questionText + "<br>" + questionRowTexts[tableRow.Key].ToString());
 					}
 					else
 					{
@@ -490,7 +490,7 @@ namespace QuizImport2
 				{
 					if (Int32.TryParse(questionsAnswerCheck[aChoice.Key].ToString(), out perCentCredit))
 					{
-						returnQuestion.AddAnswerChoice(aChoice.Value.ToString(), (decimal)perCentCredit);
+						returnQuestion.AddAnswerChoice(aChoice.Value.ToString(), perCentCredit);
 					}
 					else
 					{
@@ -522,14 +522,14 @@ namespace QuizImport2
 		static Hashtable questionsAnswerCheck = new Hashtable();
 		static Hashtable questionCorrectResponseNoSplit = new Hashtable();
 		static Hashtable questionDetailsTable = new Hashtable();
-		static Hashtable questionCorrectAnswersForMR = new Hashtable();
+		static Hashtable questionRowTexts = new Hashtable();
 
 		/// <summary>
 		/// Rebuilds all tables from scratch. Keys are the ident attribute, and for responses only
 		/// the part before the first space is kept. A repeated key makes Hashtable.Add throw, and
 		/// the catch then leaves the tables partly filled.
 		/// </summary>
-		private static void ProcessImportedQuestion(XmlNodeList questionAnswers, XmlNodeList questionSections)
+		private static void ProcessImportedQuestion(XmlNodeList questionAnswers, XmlNodeList questionResponses)
 		{
 			char[] splitChars = { ' '};
 
@@ -542,7 +542,7 @@ namespace QuizImport2
 				questionCorrectResponseNoSplit = new Hashtable();
 			
 				questionDetailsTable = new Hashtable();
-				questionCorrectAnswersForMR = new Hashtable();
+				questionRowTexts = new Hashtable();
 
 				//////////////////////////////////
 				// Collect all question choices //
@@ -570,11 +570,11 @@ namespace QuizImport2
 
 						questionDetailsTable.Add(App.Configuration.XmlAttributeReader.ReadStringAttribute(questionAnswer, "ident"), anArrayList);
 
-						XmlNode correctAnswerNode = questionAnswer.SelectSingleNode("mattext");
+						XmlNode rowTextNode = questionAnswer.SelectSingleNode("mattext");
 
-						if (correctAnswerNode != null)
+						if (rowTextNode != null)
 						{
-							questionCorrectAnswersForMR.Add(App.Configuration.XmlAttributeReader.ReadStringAttribute(questionAnswer, "ident"), correctAnswerNode.InnerText.Trim(m_TrimChars));
+							questionRowTexts.Add(App.Configuration.XmlAttributeReader.ReadStringAttribute(questionAnswer, "ident"), rowTextNode.InnerText.Trim(m_TrimChars));
 						}
 					}
 				}
@@ -583,10 +583,10 @@ namespace QuizImport2
 				// Collect all correct answers check and responses //
 				/////////////////////////////////////////////////////
 
-				if (questionSections == null)
+				if (questionResponses == null)
 				    return;
 
-                foreach (XmlNode questionResponseTag in questionSections)
+                foreach (XmlNode questionResponseTag in questionResponses)
                 {
 					// An ident of "a b" is stored as "a", so that response matches the choice
 					// whose ident is "a".

@@ -12,26 +12,26 @@ namespace QuizParsing
 			: base()
 		{
 			Workspace1 = new ArrayList();
-			Master = new ArrayList();
-			Workspace4 = new ArrayList();
-			Workspace2 = new ArrayList();
+			Answers = new ArrayList();
+			CorrectFlags = new ArrayList();
+			Feedbacks = new ArrayList();
 		}
 
 		ArrayList Workspace1;
-		ArrayList Master;
-		ArrayList Workspace4;
-		ArrayList Workspace2;
-		static char[] cURLQueryStringSeparator = new char[] { ' ', '\n', '\r' };
+		ArrayList Answers;
+		ArrayList CorrectFlags;
+		ArrayList Feedbacks;
+		static char[] WhitespaceChars = new char[] { ' ', '\n', '\r' };
 
 		public int CountCorrectAnswers()
 		{
 			int result = 0;
 
-			// Casts each entry to bool, so this relies on Workspace4 holding only flags built from
+			// Casts each entry to bool, so this relies on CorrectFlags holding only flags built from
 			// response scores above zero.
-			foreach (bool u in Workspace4)
+			foreach (bool isCorrect in CorrectFlags)
 			{
-				if (u == true)
+				if (isCorrect == true)
 				{
 					result++;
 				}
@@ -74,18 +74,18 @@ namespace QuizParsing
 						// use Fill-in-the-Blank datatype for converting all but matching questions/answers
 						if (qType != "matching" && qType != "drag-and-drop")
 						{
-							// Master, Workspace2 and Workspace4 are filled in step, one entry per
+							// Answers, Feedbacks and CorrectFlags are filled in step, one entry per
 							// response, so the generators below can index them together.
-							this.Master = GetBlankResponses(QuestionXML.SelectNodes("response"), out this.Workspace2, out this.Workspace4);
+							this.Answers = GetBlankResponses(QuestionXML.SelectNodes("response"), out this.Feedbacks, out this.CorrectFlags);
 						}
 
 						// matching type
 						else
 						{
-							// Only Master is replaced here; Workspace2 and Workspace4 keep the
-							// previous question's values, and the matching generators read Master
+							// Only Answers is replaced here; Feedbacks and CorrectFlags keep the
+							// previous question's values, and the matching generators read Answers
 							// alone.
-							this.Master = GetMatchingResponses(QuestionXML.SelectNodes("response"));
+							this.Answers = GetMatchingResponses(QuestionXML.SelectNodes("response"));
 						}
 
 						// Default when the type matches no case; such a question is built but never
@@ -96,10 +96,10 @@ namespace QuizParsing
 						{
 							case ("multiple-choice"):
 								// More than one response scoring above zero makes the question partial
-								// credit, so Master is rebuilt as "text=score" strings.
+								// credit, so Answers is rebuilt as "text=score" strings.
 								if (CountCorrectAnswers() > 1)
 								{
-									this.Master = GetPartialCreditResponses(QuestionXML.SelectNodes("response"), out this.Workspace2, out this.Workspace4);
+									this.Answers = GetPartialCreditResponses(QuestionXML.SelectNodes("response"), out this.Feedbacks, out this.CorrectFlags);
 									newQuestion = QuestionGenerator_Partial(QuestionXML);
 									section.AddQuestion((Question_PartialCredit)newQuestion);
 								}
@@ -169,8 +169,8 @@ namespace QuizParsing
 			Question.AddQuestionText(GetNodeText(QuestionXml, "question"));
 			// Both feedback strings start with the "correct" node text; a missing node yields
 			// null, which concatenates as empty text.
-			Question.AddQuestionCorrectFeedback(GetNodeText(QuestionXml, "correct") + " " + ((String)GetNodeText(QuestionXml, "correct_explanation")));
-			Question.AddQuestionIncorrectFeedback(GetNodeText(QuestionXml, "correct") + " " + ((String)GetNodeText(QuestionXml, "incorrect_explanation")));
+			Question.AddQuestionCorrectFeedback(GetNodeText(QuestionXml, "correct") + " " + GetNodeText(QuestionXml, "correct_explanation"));
+			Question.AddQuestionIncorrectFeedback(GetNodeText(QuestionXml, "correct") + " " + GetNodeText(QuestionXml, "incorrect_explanation"));
 		}
 
 		private Question_Paragraph QuestionGenerator_Paragraph(XmlNode QuestionXml)
@@ -190,7 +190,7 @@ namespace QuizParsing
 			Char[] delimiterChars = { '=' };
 
 			// Each entry is "text=ident", split at its last '=' so the text may contain '='.
-			foreach (string pair in Master)
+			foreach (string pair in Answers)
 			{
 				int splitAt = pair.LastIndexOfAny(delimiterChars);
 				result.AddMatchingPair(pair.Substring(0, splitAt).Trim(), pair.Substring(splitAt + 1).Trim());
@@ -204,11 +204,11 @@ namespace QuizParsing
 			Question_ShortAnswer result = new Question_ShortAnswer();
 			AddQuestionAttributes(QuestionXml, result);
 
-			// Workspace2 must be at least as long as Master; GetBlankResponses adds one entry to
+			// Feedbacks must be at least as long as Answers; GetBlankResponses adds one entry to
 			// each list per response.
-			for (int i = 0; i < Master.Count; i++)
+			for (int i = 0; i < Answers.Count; i++)
 			{
-				result.AddCorrectAnswer((string)Master[i], (string)Workspace2[i]);
+				result.AddCorrectAnswer((string)Answers[i], (string)Feedbacks[i]);
 			}
 
 			return result;
@@ -227,9 +227,9 @@ namespace QuizParsing
 			Question_MultipleChoice result = new Question_MultipleChoice();
 			AddQuestionAttributes(QuestionXml, result);
 
-			for (int i = 0; i < Master.Count; i++)
+			for (int i = 0; i < Answers.Count; i++)
 			{
-				result.AddAnswerChoice((string)Master[i], (string)Workspace2[i], (bool)Workspace4[i]);
+				result.AddAnswerChoice((string)Answers[i], (string)Feedbacks[i], (bool)CorrectFlags[i]);
 			}
 
 			return result;
@@ -240,9 +240,9 @@ namespace QuizParsing
 			Question_MultipleResponse result = new Question_MultipleResponse();
 			AddQuestionAttributes(QuestionXml, result);
 
-			for (int i = 0; i < Master.Count; i++)
+			for (int i = 0; i < Answers.Count; i++)
 			{
-				result.AddAnswerChoice((string)Master[i], (string)Workspace2[i], (bool)Workspace4[i]);
+				result.AddAnswerChoice((string)Answers[i], (string)Feedbacks[i], (bool)CorrectFlags[i]);
 			}
 
 			return result;
@@ -253,11 +253,11 @@ namespace QuizParsing
 			Question_PartialCredit result = new Question_PartialCredit();
 			AddQuestionAttributes(QuestionXml, result);
 			// The maximum number of choices equals the number of responses.
-			result.SetMaximumChoices(Master.Count);
+			result.SetMaximumChoices(Answers.Count);
 			Char[] delimiterChars = { '=' };
 
 			// Each entry is "text=score", split at its last '=' so the text may contain '='.
-			foreach (string pair in Master)
+			foreach (string pair in Answers)
 			{
 				int splitAt = pair.LastIndexOfAny(delimiterChars);
 				// Decimal.Parse uses the current culture, so the score string is read with the
@@ -366,31 +366,30 @@ namespace QuizParsing
 		/// <summary>
 		/// Generates Answer and Score from for use in Fill-in-the-Blank and Multiple-Dropdown-Plus questions
 		/// </summary>
-		/// <param name="mynodelist">The nodes to grab the correct information from an XML Node list</param>
-		/// <param name="correct">Correct as marked out in the correct xml code</param>
-		/// <param name="incorret">Incorrect as marked out in the correct xml code</param>
+		/// <param name="responses">The response nodes of the question</param>
+		/// <param name="feedbacks">The feedback (stats) text of each response</param>
+		/// <param name="correctFlags">Whether each response scores above zero</param>
 		/// <returns>Text of Found Nodes</returns>
-		private static ArrayList GetBlankResponses(XmlNodeList mynodelist, out ArrayList correct, out ArrayList incorret)
+		private static ArrayList GetBlankResponses(XmlNodeList responses, out ArrayList feedbacks, out ArrayList correctFlags)
 		{
 			ArrayList blanks = new ArrayList();
-			correct = new ArrayList();
-			incorret = new ArrayList();
-			int i = 0;
+			feedbacks = new ArrayList();
+			correctFlags = new ArrayList();
 
 			try
 			{
-				if (mynodelist == null)
+				if (responses == null)
 				{
 					throw new System.Exception("Mynodelist is null in XML");
 				}
 
-				foreach (XmlNode myres in mynodelist)
+				foreach (XmlNode response in responses)
 				{
 					try
 					{
 						// A response without a text node throws here and gets an empty entry,
 						// keeping the lists aligned.
-						blanks.Add(((XmlNode)myres.SelectSingleNode("text")).InnerText.Trim(cURLQueryStringSeparator));
+						blanks.Add(response.SelectSingleNode("text").InnerText.Trim(WhitespaceChars));
 					}
 					catch (Exception)
 					{
@@ -399,25 +398,23 @@ namespace QuizParsing
 
 					try
 					{
-						correct.Add(((XmlNode)myres.SelectSingleNode("stats")).InnerText.Trim(cURLQueryStringSeparator));
+						feedbacks.Add(response.SelectSingleNode("stats").InnerText.Trim(WhitespaceChars));
 					}
 					catch (Exception)
 					{
-						correct.Add("");
+						feedbacks.Add("");
 					}
 
 					// A score attribute defaulting to 0 counts as not correct; only positive
 					// scores set the flag.
-					if (XmlAttributeReader.ReadDecimalAttribute(myres, "score", 0) > 0)
+					if (XmlAttributeReader.ReadDecimalAttribute(response, "score", 0) > 0)
 					{
-						incorret.Add(true);
+						correctFlags.Add(true);
 					}
 					else
 					{
-						incorret.Add(false);
+						correctFlags.Add(false);
 					}
-
-					i++;
 				}
 			}
 			catch (System.Exception ex)
@@ -428,53 +425,53 @@ namespace QuizParsing
 			return blanks;
 		}
 
-		private static ArrayList GetPartialCreditResponses(XmlNodeList mynodelist, out ArrayList correct, out ArrayList incorret)
+		private static ArrayList GetPartialCreditResponses(XmlNodeList responses, out ArrayList feedbacks, out ArrayList correctFlags)
 		{
 			ArrayList Responses = new ArrayList();
-			correct = new ArrayList();
-			incorret = new ArrayList();
+			feedbacks = new ArrayList();
+			correctFlags = new ArrayList();
 
 			try
 			{
-				if (mynodelist == null)
+				if (responses == null)
 				{
 					throw new System.Exception("Mynodelist is null in XML");
 				}
 
-				bool PosNumCheck = true;
-				decimal Tmp;
+				bool noNegativeScores = true;
+				decimal score;
 
 				// First pass: if any score is negative, negative scores are kept as they are;
 				// otherwise a negative string becomes "0".
-				foreach (XmlNode node in mynodelist)
+				foreach (XmlNode node in responses)
 				{
-					Tmp = XmlAttributeReader.ReadDecimalAttribute(node, "score", 0);
-					if (Tmp < 0)
+					score = XmlAttributeReader.ReadDecimalAttribute(node, "score", 0);
+					if (score < 0)
 					{
-						PosNumCheck = false;
+						noNegativeScores = false;
 					}
 				}
 
-				foreach (XmlNode node in mynodelist)
+				foreach (XmlNode node in responses)
 				{
 					// A response missing its text is logged and left out; one missing its stats
 					// keeps its answer. The other responses are still read.
 					try
 					{
-						String Number = node.SelectSingleNode("text").InnerText.Trim(cURLQueryStringSeparator);
+						String answerText = node.SelectSingleNode("text").InnerText.Trim(WhitespaceChars);
 						String value = XmlAttributeReader.ReadDecimalAttribute(node, "score", 0).ToString();
 						//In this conversion when assigning correct and incorrect grades.  Any 0 are considered "wrong".  
 
 						if (value.StartsWith("-"))
 						{
-							if (PosNumCheck == true)
+							if (noNegativeScores == true)
 							{
 								value = "0";
 							}
 						}
 
-						Responses.Add(string.Format("{0}={1}", Number, value));
-						correct.Add(node.SelectSingleNode("stats").InnerText.Trim(cURLQueryStringSeparator));
+						Responses.Add(string.Format("{0}={1}", answerText, value));
+						feedbacks.Add(node.SelectSingleNode("stats").InnerText.Trim(WhitespaceChars));
 					}
 					catch (System.Exception ex)
 					{
@@ -490,35 +487,32 @@ namespace QuizParsing
 			return Responses;
 		}
 
-		private static ArrayList GetMatchingResponses(XmlNodeList mynodelist)
+		private static ArrayList GetMatchingResponses(XmlNodeList responses)
 		{
 			ArrayList Responses = new ArrayList();
-			int i = 0;
 
 			try
 			{
-				if (mynodelist == null)
+				if (responses == null)
 				{
 					throw new System.Exception("Mynodelist is null in XML");
 				}
 
-				foreach (XmlNode node in mynodelist)
+				foreach (XmlNode node in responses)
 				{
 					// A response missing its text or ident node is logged and left out; the other
 					// pairs are still read.
 					try
 					{
-						String Number = node.SelectSingleNode("text").InnerText.Trim(cURLQueryStringSeparator);
+						String answerText = node.SelectSingleNode("text").InnerText.Trim(WhitespaceChars);
 
-						String value = node.SelectSingleNode("ident").InnerText.Trim(cURLQueryStringSeparator);
-						Responses.Add(string.Format("{0}={1}", Number, value));
+						String value = node.SelectSingleNode("ident").InnerText.Trim(WhitespaceChars);
+						Responses.Add(string.Format("{0}={1}", answerText, value));
 					}
 					catch (System.Exception ex)
 					{
 						ExceptionLog.vHandleException(ex);
 					}
-
-					i++;
 				}
 
 				return Responses;
