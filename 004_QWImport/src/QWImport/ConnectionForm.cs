@@ -96,7 +96,7 @@ namespace QWImport
             // Splits the raw box text, so the collapsed copy above has no effect on this result;
             // empty lines are dropped by RemoveEmptyEntries.
             string[] URLS = txtActionURLs.Text.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-            string optLine = String.Format("");
+            string optLine = "";
 
             foreach (string s in URLS)
             {
@@ -109,13 +109,13 @@ namespace QWImport
                 else
                 {
                     // Each line becomes " ~line~ ~SQLURL~" before the suffix below is applied.
-                    string entry = String.Format(" ~{0}~", s) + String.Format(" ~SQLURL~");
+                    string entry = String.Format(" ~{0}~", s) + " ~SQLURL~";
                     optLine = optLine + entry;
                         if (s.Contains("$ORDER_NUMBER"))
                         {
                             // Lines with $ORDER_NUMBER append a suffix that repeats the line;
                             // "Opt Today~" is inserted only when the connection type is OLEDB.
-                            optLine = String.Format("{0}~|||||{1}||Yes~  ~[!]|Y|~{2}~", optLine, String.Format(((cboConnectType.Text) == "OLEDB") ? "Opt Today~" : ""), entry);
+                            optLine = String.Format("{0}~|||||{1}||Yes~  ~[!]|Y|~{2}~", optLine, cboConnectType.Text == "OLEDB" ? "Opt Today~" : "", entry);
                         }
                         else
                         {

@@ -32,7 +32,7 @@ namespace QWImport.Front
             string feedbackForCorrectAnswer, 
             string feedbackForIncorrectAnswer) {
             FileInfo fileInfo = new FileInfo(loadFileName);
-            TextExtractorBase extractor = null;
+            TextExtractorBase extractor;
             // The extension keeps its leading dot and is lowercased, so matching here ignores
             // case; a file without an extension falls through to the throw.
             string extension = fileInfo.Extension.ToLower();
@@ -56,12 +56,11 @@ namespace QWImport.Front
 
             // No try/catch in this method, so extraction, parsing and save errors reach the caller
             // instead of becoming a status message.
-            string text = string.Empty;
-            text = extractor.Resolve(loadFileName);
+            string text = extractor.Resolve(loadFileName);
 
             global::QuizImport.QuizParser parser = new global::QuizImport.QuizParser();
             // The source file's folder is passed to the parser alongside the extracted text.
-            Quiz quizObj = parser.ParseQuiz(text, feedbackForCorrectAnswer, feedbackForIncorrectAnswer, Path.GetDirectoryName(loadFileName).ToString());
+            Quiz quizObj = parser.ParseQuiz(text, feedbackForCorrectAnswer, feedbackForIncorrectAnswer, Path.GetDirectoryName(loadFileName));
             quizObj.SetProperties(properties);
 
             // A false result from Save gives the failure message rather than an exception.
@@ -76,7 +75,7 @@ namespace QWImport.Front
         public static string Convert_MoodleXML(
             string loadFileName, string saveFileName, 
             QuizProperties properties) {
-            string msg = "";
+            string msg;
 
             try
             {
@@ -88,11 +87,11 @@ namespace QWImport.Front
                     throw new Exception(StringLookup.KeyValidator.o97dDnWl2H(2552));
                 }
 
-                XmlDocumentLoader converter_XML = new XmlDocumentLoader();
-                XmlDocument oXMLDoc = converter_XML.LoadXmlDocument(loadFileName);
+                XmlDocumentLoader loader = new XmlDocumentLoader();
+                XmlDocument oXMLDoc = loader.LoadXmlDocument(loadFileName);
                 
-                global::QuizParsing.QuizParser conv_mxl = new global::QuizParsing.QuizParser(); 
-                Quiz quizObj = conv_mxl.ParseQuiz(oXMLDoc);
+                global::QuizParsing.QuizParser parser = new global::QuizParsing.QuizParser(); 
+                Quiz quizObj = parser.ParseQuiz(oXMLDoc);
                 // Properties are applied after parsing and before saving, so the saved file
                 // carries them.
                 quizObj.SetProperties(properties);
@@ -122,7 +121,7 @@ namespace QWImport.Front
         public static string Convert_QML(
             string loadFileName, string saveFileName, 
             QuizProperties properties) {
-            string msg = "";
+            string msg;
 
             try
             {
@@ -135,11 +134,11 @@ namespace QWImport.Front
                     throw new Exception(StringLookup.KeyValidator.o97dDnWl2H(2552));
                 }
 
-                XmlDocumentLoader converter_XML = new XmlDocumentLoader();
-                XmlDocument oXMLDoc = converter_XML.LoadXmlDocument(loadFileName);
+                XmlDocumentLoader loader = new XmlDocumentLoader();
+                XmlDocument oXMLDoc = loader.LoadXmlDocument(loadFileName);
                 
-                QuizImport2.QuizXmlReader conv_QML = new QuizImport2.QuizXmlReader(); 
-                Quiz quizObj = conv_QML.Import_QTI_Package(oXMLDoc);
+                QuizImport2.QuizXmlReader reader = new QuizImport2.QuizXmlReader(); 
+                Quiz quizObj = reader.Import_QTI_Package(oXMLDoc);
                 quizObj.SetProperties(properties);
 
                 if (quizObj.Save(saveFileName) == true)
