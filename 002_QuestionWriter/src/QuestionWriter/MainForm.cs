@@ -97,7 +97,7 @@ namespace QuestionWriter
         /// </summary>
         public static string fileExtension = ".qwz";
         public static string HelpPage = "http://www.quizauthor.example/help.html";
-        public static string ManualPage = "http://www.quizauthor.example/quickguide.html";
+        public static string QuickGuidePage = "http://www.quizauthor.example/quickguide.html";
         public static string TrackerPage = "http://www.quizauthor.example/tracker.html";
         public static string BuyPage = "http://www.quizauthor.example/buy.html";
 
@@ -429,9 +429,9 @@ namespace QuestionWriter
             MenuCommand manualCommand = new MenuCommand(Shared.Miscellenous.Messages.GetString("UserManual"));
             manualCommand.Click += new System.EventHandler(this.cmdManual_Click);
 
-            MenuCommand manualCommand2 = new MenuCommand(Shared.Miscellenous.Messages.GetString("QuickHelpGuide"));
-            manualCommand2.Click += new System.EventHandler(this.cmdManual2_Click);
-            manualCommand2.Shortcut = System.Windows.Forms.Shortcut.F1;
+            MenuCommand quickGuideCommand = new MenuCommand(Shared.Miscellenous.Messages.GetString("QuickHelpGuide"));
+            quickGuideCommand.Click += new System.EventHandler(this.cmdQuickGuide_Click);
+            quickGuideCommand.Shortcut = System.Windows.Forms.Shortcut.F1;
 
             MenuCommand trackerCommand = new MenuCommand(Shared.Miscellenous.Messages.GetString("Tracker"));
             trackerCommand.Click += new System.EventHandler(this.cmdTracker_Click);
@@ -446,11 +446,11 @@ namespace QuestionWriter
 
             if (Shared.Miscellenous.Utilities.IsBasicLicense())
             {
-                helpCommand.MenuCommands.AddRange(new MenuCommand[] {aboutCommand, manualCommand, manualCommand2, trackerCommand, buyCommand});
+                helpCommand.MenuCommands.AddRange(new MenuCommand[] {aboutCommand, manualCommand, quickGuideCommand, trackerCommand, buyCommand});
             }
             else
             {
-                helpCommand.MenuCommands.AddRange(new MenuCommand[] { aboutCommand, manualCommand,manualCommand2, trackerCommand });
+                helpCommand.MenuCommands.AddRange(new MenuCommand[] { aboutCommand, manualCommand,quickGuideCommand, trackerCommand });
             }
             proLicenseCommand.MenuCommands.AddRange(new MenuCommand[] { deactivateCommand });
             if (Shared.Miscellenous.Utilities.IsBasicLicense() || Shared.Miscellenous.Utilities.IsStandardLicense())
@@ -517,10 +517,9 @@ namespace QuestionWriter
                     return;
                 }
 
-                ApplicationInitializer initializer = null;
                 Application.EnableVisualStyles();
                 Application.DoEvents();
-                initializer = new ApplicationInitializer();
+                ApplicationInitializer initializer = new ApplicationInitializer();
                 initializer.sharedInit();
 
                 if (Shared.Constants.showSplash)
@@ -684,16 +683,14 @@ namespace QuestionWriter
             // The receiver reads cbData bytes of ANSI text. For example, "C:\q\a.qwz" is sent
             // with cbData = 10.
             IntPtr dataPtr = Marshal.StringToHGlobalAnsi(fileName);
-            MsgHook.CopyDataStruct cds2;
-
-            cds2 = new MsgHook.CopyDataStruct();
-            cds2.dwData = IntPtr.Zero;
-            cds2.cbData = Encoding.Default.GetByteCount(fileName);
-            cds2.lpData = dataPtr;
+            MsgHook.CopyDataStruct cds = new MsgHook.CopyDataStruct();
+            cds.dwData = IntPtr.Zero;
+            cds.cbData = Encoding.Default.GetByteCount(fileName);
+            cds.lpData = dataPtr;
 
             // SendMessage blocks until the running copy has handled the message, so the buffer can
             // only be freed after it returns.
-            MsgHook.SendMessage(targetWindowHandle, WM_COPYDATA, 0, ref cds2);
+            MsgHook.SendMessage(targetWindowHandle, WM_COPYDATA, 0, ref cds);
             Marshal.FreeHGlobal(dataPtr);
 
 
@@ -732,11 +729,7 @@ namespace QuestionWriter
                 // Receiving side of bringToFront. The window is restored and shown even when no
                 // file name comes with the message.
                 case WM_COPYDATA:
-                    string data = string.Empty;
-                    MsgHook.CopyDataStruct cds;
-
-                    cds = new MsgHook.CopyDataStruct();
-                    cds = (MsgHook.CopyDataStruct)Marshal.PtrToStructure(m.LParam, typeof(MsgHook.CopyDataStruct));
+                    MsgHook.CopyDataStruct cds = (MsgHook.CopyDataStruct)Marshal.PtrToStructure(m.LParam, typeof(MsgHook.CopyDataStruct));
                     this.WindowState = FormWindowState.Normal;
                     this.Show();
                     // cbData of 0 means the sender passed an empty name and only wanted the window
@@ -745,8 +738,7 @@ namespace QuestionWriter
                     {
                         // Only the bytes the sender declared are read. mnuOpen_File then ignores
                         // any extension other than .qwz or .qws.
-                        data = Marshal.PtrToStringAnsi(cds.lpData, cds.cbData);
-                        mnuOpen_File(data);
+                        mnuOpen_File(Marshal.PtrToStringAnsi(cds.lpData, cds.cbData));
                     }
  
                     break;
@@ -1511,11 +1503,11 @@ namespace QuestionWriter
             }
         }
 
-        public void cmdManual2_Click(object sender, EventArgs e)
+        public void cmdQuickGuide_Click(object sender, EventArgs e)
         {
             try
             {
-                System.Diagnostics.Process.Start(ManualPage);
+                System.Diagnostics.Process.Start(QuickGuidePage);
             }
             catch (Exception ex)
             {
