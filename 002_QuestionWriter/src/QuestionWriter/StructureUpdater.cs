@@ -13,14 +13,14 @@ namespace QuestionWriter
     public class StructureUpdater : BaseForm
     {
         FileStructureUpdater updater;
-        private System.Windows.Forms.Label l1;
+        private System.Windows.Forms.Label lblMessage;
         /// <summary>
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components;
         private bool _OK;
         private bool _activated;
-        private bool _value;
+        private bool _updated;
 
         public StructureUpdater()
         {
@@ -42,7 +42,7 @@ namespace QuestionWriter
             {
                 _activated = true;
                 _OK = true;
-                _value = updater.UpdateFileStructure();
+                _updated = updater.UpdateFileStructure();
                 MessageBox.Show(Messages.GetString(NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(9422)), Messages.GetString(NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(9472)),
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.Close();
@@ -51,7 +51,7 @@ namespace QuestionWriter
         public bool Update(Form parent)
         {
             this.ShowDialog(parent);
-            return _value;
+            return _updated;
         }
 
         /// <summary>
@@ -74,25 +74,25 @@ namespace QuestionWriter
         {
             if (NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.N4kYqUxn6v(168))
             {
-                this.l1 = new System.Windows.Forms.Label();
+                this.lblMessage = new System.Windows.Forms.Label();
                 this.SuspendLayout();
 
-                this.l1.Dock = System.Windows.Forms.DockStyle.Fill;
-                this.l1.Font = new System.Drawing.Font(NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(7612), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point,
+                this.lblMessage.Dock = System.Windows.Forms.DockStyle.Fill;
+                this.lblMessage.Font = new System.Drawing.Font(NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(7612), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point,
                 ((byte)(178)));
-                this.l1.Location = new System.Drawing.Point(0, 0);
-                this.l1.Name = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(8894);
-                this.l1.Size = new System.Drawing.Size(282, 104);
-                this.l1.TabIndex = 0;
-                this.l1.Text = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(9532);
-                this.l1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+                this.lblMessage.Location = new System.Drawing.Point(0, 0);
+                this.lblMessage.Name = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(8894);
+                this.lblMessage.Size = new System.Drawing.Size(282, 104);
+                this.lblMessage.TabIndex = 0;
+                this.lblMessage.Text = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(9532);
+                this.lblMessage.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                 // 
                 // StructureUpdater
                 // 
                 this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
                 this.ClientSize = new System.Drawing.Size(282, 104);
                 this.ControlBox = false;
-                this.Controls.Add(this.l1);
+                this.Controls.Add(this.lblMessage);
                 this.Name = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(9614);
                 this.Text = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(9650);
                 this.Closing += new System.ComponentModel.CancelEventHandler(this.StructureUpdater_Closing);

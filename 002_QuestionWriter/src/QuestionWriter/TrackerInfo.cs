@@ -188,30 +188,27 @@ namespace QuestionWriter
                     try
                     {
                         this.Cursor = Cursors.WaitCursor;
-                        ASCIIEncoding ec = new ASCIIEncoding();
+                        ASCIIEncoding encoding = new ASCIIEncoding();
                         string data = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(3002) + Uri.EscapeDataString(this.getUserName()) + NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(3024) + Uri.EscapeDataString(this.getPassword());
-                        byte[] b = ec.GetBytes(data);
-                        HttpWebRequest r = (HttpWebRequest)WebRequest.Create(this.getRootServer() + NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(9168));
-                        r.Method = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(3130);
-                        r.ContentType = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(3142);
-                        r.ContentLength = b.Length;
-                        Stream s = r.GetRequestStream();
-                        s.Write(b, 0, b.Length);
-                        s.Close();
+                        byte[] body = encoding.GetBytes(data);
+                        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(this.getRootServer() + NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(9168));
+                        request.Method = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(3130);
+                        request.ContentType = NGYesUxL1aAGwyPEW4.NnKAtLdOsNKvnSRu7G.PEAYW4UQgZ(3142);
+                        request.ContentLength = body.Length;
+                        Stream requestStream = request.GetRequestStream();
+                        requestStream.Write(body, 0, body.Length);
+                        requestStream.Close();
                         try
                         {
-                            WebResponse ws = r.GetResponse();
-                            Stream responseStream = null;
-                            StreamReader Reader = null;
-
-                            responseStream = ws.GetResponseStream();
-                            Reader = new System.IO.StreamReader(responseStream);
-                            string UserWord = Reader.ReadToEnd();
+                            WebResponse response = request.GetResponse();
+                            Stream responseStream = response.GetResponseStream();
+                            StreamReader reader = new System.IO.StreamReader(responseStream);
+                            string reply = reader.ReadToEnd();
                             // Closed before the reply is parsed, so a reply that is not a number
                             // still releases the connection.
-                            Reader.Close();
-                            ws.Close();
-                            this.BytesToUse = Int32.Parse(UserWord);
+                            reader.Close();
+                            response.Close();
+                            this.BytesToUse = Int32.Parse(reply);
                             Shared.ProgramSettings.QWTEmail = this.getUserName();
                             Shared.ProgramSettings.QWTServer = this.getRootServer();
                             if (this.cbRemember.Checked)
