@@ -16,9 +16,9 @@ namespace Win32Messaging {
 		public const int BroadcastTarget = 65535;
 
 		[DllImport("user32", EntryPoint = "PostMessage")]
-		public static extern bool PostMessage(IntPtr p0, int p1, IntPtr p2, IntPtr p3);
+		public static extern bool PostMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
 		[DllImport("user32", EntryPoint = "RegisterWindowMessage")]
-		public static extern int RegisterWindowMessage(string p0);
+		public static extern int RegisterWindowMessage(string name);
 	}
 }
