@@ -255,7 +255,7 @@ namespace GarveVik.Shared
             {
                 // Inverse of IndexToAlphabet: "AB" = 26^1*1 + 26^0*2 = 28. Only A-Z give
                 // meaningful digits, and long input overflows int without a check.
-                index = index + Power(26, ((str.Length - 1) - i)) * ((int)str[i] - (int)'A' + 1);
+                index = index + Power(26, ((str.Length - 1) - i)) * (str[i] - 'A' + 1);
             }
 
             return index;

@@ -176,7 +176,7 @@ namespace Quabedor.Shared.Progress{
 				else {
 					Task t = new Task("Ready",0,100,null);
 					t.Completed = true;
-					t.Value=(long)100;
+					t.Value=100;
 					return t;
 				}
 
